@@ -147,7 +147,6 @@ namespace Launcher
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(356, 243);
             this.Controls.Add(this.BFMainPanel);
             this.Controls.Add(this.BFBottomPanel);

@@ -61,52 +61,53 @@ namespace Launcher
                 {
                     return;
                 }
-                BFLeftTopPanel.BackgroundImage = Image.FromFile(skinpath + "\\" + filenames[0] + ".bmp");
+                BFLeftTopPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[0] + ".bmp"));
                 if (!File.Exists(skinpath + "\\" + filenames[1] + ".bmp"))
                 {
                     return;
                 }
-                BFTopPanel.BackgroundImage = Image.FromFile(skinpath + "\\" + filenames[1] + ".bmp");
+                BFTopPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[1] + ".bmp"));
                 if (!File.Exists(skinpath + "\\" + filenames[2] + ".bmp"))
                 {
                     return;
                 }
-                BFRightTopPanel.BackgroundImage = Image.FromFile(skinpath + "\\" + filenames[2] + ".bmp");
+                BFRightTopPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[2] + ".bmp"));
                 if (!File.Exists(skinpath + "\\" + filenames[3] + ".bmp"))
                 {
                     return;
                 }
-                BFRIghtCenterPanel.BackgroundImage = Image.FromFile(skinpath + "\\" + filenames[3] + ".bmp");
+                BFRIghtCenterPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[3] + ".bmp"));
                 if (!File.Exists(skinpath + "\\" + filenames[4] + ".bmp"))
                 {
                     return;
                 }
-                BFRightBottomPanel.BackgroundImage = Image.FromFile(skinpath + "\\" + filenames[4] + ".bmp");
+                BFRightBottomPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[4] + ".bmp"));
                 if (!File.Exists(skinpath + "\\" + filenames[5] + ".bmp"))
                 {
                     return;
                 }
-                BFBottomPanel.BackgroundImage = Image.FromFile(skinpath + "\\" + filenames[5] + ".bmp");
+                BFBottomPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[5] + ".bmp"));
                 if (!File.Exists(skinpath + "\\" + filenames[6] + ".bmp"))
                 {
                     return;
                 }
-                BFLeftBottomPanel.BackgroundImage = Image.FromFile(skinpath + "\\" + filenames[6] + ".bmp");
+                BFLeftBottomPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[6] + ".bmp"));
                 if (!File.Exists(skinpath + "\\" + filenames[7] + ".bmp"))
                 {
                     return;
                 }
-                BFLeftCenterPanel.BackgroundImage = Image.FromFile(skinpath + "\\" + filenames[7] + ".bmp");
+                BFLeftCenterPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[7] + ".bmp"));
                 if (!File.Exists(skinpath + "\\" + filenames[8] + ".bmp"))
                 {
                     return;
                 }
-                BFMainPanel.BackgroundImage = Image.FromFile(skinpath + "\\" + filenames[8] + ".bmp");
+                BFMainPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[8] + ".bmp"));
                 BFMainPanel.BackgroundImageLayout = ImageLayout.Stretch;
                 // The background file is opened a second time, so Skin.Image is a separate Image
-                // object from BFMainPanel's. Image.FromFile keeps each file locked until its image
-                // is disposed.
-                Skin.Image = Image.FromFile(skinpath + "\\" + filenames[8] + ".bmp");
+                // object from BFMainPanel's. Each file is read through a stream, which Mono maps
+                // like any other path (Image.FromFile hands the path to GDI+ unmapped), and which
+                // keeps the file locked until its image is disposed.
+                Skin.Image = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[8] + ".bmp"));
 
                 // Colours are read only once all nine bitmaps were found. A skin without
                 // Colors.txt keeps the current colours.

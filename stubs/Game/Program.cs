@@ -1,0 +1,13 @@
+// Stand-in for the game executable (Oblivion.exe) that the launcher starts; the game itself is not
+// rebuilt. It only records that it was started, and in which folder, in started.txt beside itself.
+using System;
+using System.IO;
+
+static class Program
+{
+    static void Main()
+    {
+        File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "started.txt"),
+            DateTime.Now.ToString("s") + " " + Environment.CurrentDirectory + Environment.NewLine);
+    }
+}
