@@ -802,8 +802,8 @@ namespace Launcher
         }
 
         /// <summary>
-        /// Replaces the Plugins list of the given profile with name-only entries, creating the
-        /// profile if needed. Checked, group and colour attributes are lost.
+        /// Replaces the Plugins list of the given profile with checked, ungrouped entries in the
+        /// given order, creating the profile if needed. Group settings are not carried over.
         /// </summary>
         public static void SetProfilePlugins(string Profile, string[] Plugins)
         {
@@ -851,6 +851,10 @@ namespace Launcher
                 {
                     XmlElement child = Doc.CreateElement("Plugin");
                     PluginsNode.AppendChild(child);
+                    child.SetAttribute("Checked", "1");
+                    child.SetAttribute("IsGroup", "0");
+                    child.SetAttribute("Group", "");
+                    child.SetAttribute("GroupColor", Color.Empty.Name);
                     child.SetAttribute("Name", Plugins[i]);
                 }
 
@@ -1741,14 +1745,15 @@ namespace Launcher
         }
 
         /// <summary>
-        /// With no backslash present, the whole string is returned. Forward slashes are not treated
-        /// as separators.
+        /// With no separator present, the whole string is returned. Forward slashes count as
+        /// separators too: under Mono, Directory.GetFiles joins names with them.
         /// </summary>
         public static string ExtractFileName(string File)
         {
             try
             {
-                return File.Substring(File.LastIndexOf('\\') + 1, File.Length - 1 - File.LastIndexOf('\\'));
+                int i = File.LastIndexOfAny(new char[] { '\\', '/' });
+                return File.Substring(i + 1, File.Length - 1 - i);
 
             }
             catch (Exception err)
@@ -2019,6 +2024,9 @@ namespace Launcher
             return Result;
         }
 
+        /// <summary>
+        /// The profile's checked archives, the ones the game is started with.
+        /// </summary>
         public static string[] GetProfileArchives(string Profile)
         {
             string[] Result = new string[0];
@@ -2049,7 +2057,7 @@ namespace Launcher
 
                 if (PluginsNode != null)
                 {
-                    XmlNodeList NodeList = PluginsNode.SelectNodes("Archive");
+                    XmlNodeList NodeList = PluginsNode.SelectNodes("Archive[not(@Checked='0')]");
 
                     Result = new string[NodeList.Count];
 
@@ -2569,10 +2577,11 @@ namespace Launcher
 
                 if (!System.IO.Directory.Exists(Path)) System.IO.Directory.CreateDirectory(Path);
 
-                // Directory.GetFiles gives no guaranteed order. The numbering below relies on
-                // files coming back in name order, with single-digit names such as 1.config and
-                // 2.config.
+                // Directory.GetFiles gives no guaranteed order, so the names are sorted. The
+                // numbering below relies on that name order, with single-digit names such as
+                // 1.config and 2.config.
                 string[] Files = System.IO.Directory.GetFiles(Path, "*.config");
+                Array.Sort(Files);
 
                 int Act = 1;
 
@@ -2625,6 +2634,7 @@ namespace Launcher
                 if (!System.IO.Directory.Exists(Path)) System.IO.Directory.CreateDirectory(Path);
 
                 string[] Files = System.IO.Directory.GetFiles(Path, "*.config");
+                Array.Sort(Files);
 
                 Main.MainForm.tssbtnUndo.DropDownItems.Clear();
 
@@ -2676,8 +2686,9 @@ namespace Launcher
                 // therefore read as their first digit, for example "12 ..." is read as 1.
                 string d1 = ((ToolStripItem)sender).Text.Substring(0, 1);
                 int HowManySteps = int.Parse(d1);
-                // From the newest state, undo counts back from SaveStepsCount.
-                if (LastLoadedStep == -1) LastLoadedStep = Main.SaveStepsCount;
+                // From the newest state, undo counts back from the newest step file, as UndoStep
+                // does.
+                if (LastLoadedStep == -1) LastLoadedStep = System.IO.Directory.GetFiles(System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\Steps\\", "*.config").Length - 1;
                 // Moves the cursor HowManySteps - 1 back, because UndoStep itself moves it one
                 // more.
                 LastLoadedStep -= HowManySteps - 1;
@@ -2765,6 +2776,7 @@ namespace Launcher
 
                 string[] Files = System.IO.Directory.GetFiles(Path, "*.config");
                 if (Files.Length == 0) return;
+                Array.Sort(Files);
 
                 // -2 means the oldest step is already loaded.
                 if (LastLoadedStep == -2)
@@ -2778,8 +2790,8 @@ namespace Launcher
 
                 IsStepsAction = true;
 
-                // Files are indexed by the cursor, so this relies on GetFiles returning them in
-                // step order.
+                // Files are indexed by the cursor, which relies on their being sorted in step
+                // order.
                 LoadStep(Files[LastLoadedStep - 1]);
 
                 LastLoadedStep--;
@@ -2813,6 +2825,7 @@ namespace Launcher
 
                 string[] Files = System.IO.Directory.GetFiles(Path, "*.config");
                 if (Files.Length == 0) return;
+                Array.Sort(Files);
 
                 if (LastLoadedStep == -2) LastLoadedStep = 0;
                 // Already at the newest state, so there is nothing to redo.

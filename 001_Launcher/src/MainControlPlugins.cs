@@ -1560,6 +1560,7 @@ namespace Launcher
                     {
                         ListViewItem lvi = this.chklstbxPlugins.Items.Add(Functions.GetGroupInFormat(Groups[i].FileName.Trim()));
                         lvi.Tag = new string[0];
+                        lvi.ForeColor = Groups[i].GroupColor;
                         // The group is created at the end of the list and then moved to index 0,
                         // so groups added in one call end up in reverse order at the top.
                         ListViewMove(this.chklstbxPlugins, this.chklstbxPlugins.Items.Count - 1, 0);
@@ -1954,6 +1955,7 @@ namespace Launcher
                         chklstbxPlugins.Items[index].Checked = true;
                 }
                 bCanSave = true;
+                SavePlugins();
             }
             catch (Exception ex)
             { Log.Write("SetCheckedPluginsBySave error: " + ex.Message); }
@@ -3058,12 +3060,13 @@ namespace Launcher
                 MessageBox.Show(Main.MainForm, "Нет профилей для экспорта");
                 return;
             }
-            // Only checked items are exported, and groups are included by their displayed text.
-            string[] Plugins = new string[this.chklstbxPlugins.CheckedItems.Count];
+            // Only checked plugins are exported, by their file names; group headers are left out.
+            System.Collections.Generic.List<string> Plugins = new System.Collections.Generic.List<string>();
             for (int i = 0; i < this.chklstbxPlugins.CheckedItems.Count; i++)
-                Plugins[i] = this.chklstbxPlugins.CheckedItems[i].Text;
+                if (!IsItemIsGroup(this.chklstbxPlugins.CheckedItems[i]))
+                    Plugins.Add(Functions.GetPluginOutGroupFormat(this.chklstbxPlugins.CheckedItems[i]));
 
-            ProfilesCheckListBoxControl PC = new ProfilesCheckListBoxControl(Main.Profile, Plugins);
+            ProfilesCheckListBoxControl PC = new ProfilesCheckListBoxControl(Main.Profile, Plugins.ToArray());
             BaseForm a = new BaseForm();
             a.Text = "Экспорт настроек плагинов";
             PC.Parent = a.BFMainPanel;

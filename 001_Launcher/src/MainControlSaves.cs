@@ -862,6 +862,7 @@ namespace Launcher
 
         private void oblivionModManagerOldConflictDetectorToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            ShowConflictreport(false);
         }
 
         /// <summary>

@@ -107,10 +107,11 @@ namespace Launcher
                 // zero times.
                 FilesList = Directory.GetFiles(BackupPath, "*.config");
                 if (FilesList == null) return;
+                Array.Sort(FilesList);
 
                 int j = 0;
-                // Walks back from the end of the array, i.e. takes the last entries in the order
-                // GetFiles returned them. For example, with 10 files it adds indices 9 down to 4.
+                // Walks back from the end of the array, i.e. takes the newest entries by name
+                // first. For example, with 10 files it adds indices 9 down to 4.
                 // With 3 files it adds indices 2, 1 and 0. The count j stops the loop, not i.
                 for (int i = FilesList.Length - 1; j < Math.Min(6, FilesList.Length); i--)
                 {
@@ -408,6 +409,8 @@ namespace Launcher
                     "Если вам необходима эта функциональность, скачайте файл по ссылке:" + Environment.NewLine +
                     @"http://www.launcher-site.example\SaveFileViewer2.exe" + Environment.NewLine +
                     "Скачанный файл поместите в папку лаунчера и перезапустите программу");
+            else
+                ShowSaveFileViewer();
         }
 
         /// <summary>
@@ -498,6 +501,7 @@ namespace Launcher
                     // so the two never share the panel.
                     if (MCS != null)
                         MCS.Dispose();
+                    MCS = null;
                     MCP = new MainControlPlugins(true);
                     MCP.Parent = pnlMain;
                     MCP.Dock = DockStyle.Fill;
@@ -511,6 +515,7 @@ namespace Launcher
                 {
                     if (MCP != null)
                         MCP.Dispose();
+                    MCP = null;
                     MCS = new MainControlSaves(true);
                     MCS.Parent = pnlMain;
                     MCS.Dock = DockStyle.Fill;
@@ -658,12 +663,13 @@ namespace Launcher
 
         private void посToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Takes the last file in the array GetFiles returned. A missing folder or no files
+            // Takes the last file by name, i.e. the newest snapshot. A missing folder or no files
             // does nothing.
-            string BackupPath = Application.StartupPath + @"\BackUp\";
+            string BackupPath = Application.StartupPath + @"\Backup\";
             if (!Directory.Exists(BackupPath))
                 return;
             string[] FilesList = Directory.GetFiles(BackupPath, "*.config");
+            Array.Sort(FilesList);
             if (FilesList.Length == 0)
                 return;
 
@@ -977,11 +983,11 @@ namespace Launcher
                     }
                 }
                 btn.Tag = Program;
-                btn.Click += new EventHandler(btn_Click);
                 if (IsCreate)
                 {
-                    // Adding fires ItemAdded, which saves the toolbar. An edited item is not
-                    // re-added.
+                    // The click handler is attached once, when the button is made. Adding fires
+                    // ItemAdded, which saves the toolbar. An edited item is not re-added.
+                    btn.Click += new EventHandler(btn_Click);
                     toolStripPrograms.Items.Add(btn);
                 }
             }
@@ -1305,7 +1311,8 @@ namespace Launcher
             {
                 // The list is rebuilt from the menu itself, so it holds whatever order the menu
                 // shows.
-                Functions.ProgramStruct[] Programs = new Functions.ProgramStruct[TSMI.DropDownItems.Count - 4];
+                Functions.ProgramStruct[] Programs = new Functions.ProgramStruct[TSMI.DropDownItems.Count - 3 -
+                    (IndexOFPrograms(true) == -1 ? 0 : 1) - (IndexOFPrograms(false) == -1 ? 0 : 1)];
 
                 int FilesIndex = IndexOFPrograms(true);
                 int DirsIndex = IndexOFPrograms(false);
@@ -1508,12 +1515,13 @@ namespace Launcher
 
         private void tsbtnLoad_ButtonClick(object sender, EventArgs e)
         {
-            // This uses the same choice as the menu item: the last file in the array GetFiles
-            // returned, and nothing if the folder is missing or empty.
-            string BackupPath = Application.StartupPath + @"\BackUp\";
+            // This uses the same choice as the menu item: the last file by name, and nothing if
+            // the folder is missing or empty.
+            string BackupPath = Application.StartupPath + @"\Backup\";
             if (!Directory.Exists(BackupPath))
                 return;
             string[] FilesList = Directory.GetFiles(BackupPath, "*.config");
+            Array.Sort(FilesList);
             if (FilesList.Length == 0)
                 return;
 

@@ -224,7 +224,7 @@ namespace Launcher
 			// 
 			this.nudSaveStepsCount.Location = new System.Drawing.Point(210, 184);
 			this.nudSaveStepsCount.Maximum = new decimal(new int[] {
-            99,
+            8,
             0,
             0,
             0});

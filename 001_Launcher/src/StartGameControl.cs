@@ -240,26 +240,9 @@ namespace Launcher
                 // this method returns true even if the write fails.
                 int difficulty = (Functions.XMLDifficulty * 20) - 1000;
 				
-				string difficultyParam = difficulty.ToString();
-				
-				string sign = "";
-				// The sign is removed before padding so the digit count covers the digits only,
-				// and it is put back in front of "0." afterwards.
-				if( difficultyParam[0] == '-' )
-				{
-					sign = "-";
-					difficultyParam = difficultyParam.Substring( 1, difficultyParam.Length-1 );
-				}
-				
-				// Short numbers are padded on the right to three digits. For example, 5 becomes
-				// "500".
-				if( difficultyParam.Length == 1 )
-					difficultyParam += "00";
-				else
-					if( difficultyParam.Length == 2 )
-					difficultyParam += "0";
-				
-				difficultyParam = sign + "0." + difficultyParam;
+				// Three decimals with a dot whatever the culture: 51 gives "0.020", 0 gives
+				// "-1.000".
+				string difficultyParam = (difficulty / 1000.0).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture);
 					
 				// записываем разницу в уровнях сложности
 				Functions.SetIniValue( "fDifficulty", difficultyParam );
