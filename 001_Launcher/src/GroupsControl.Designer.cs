@@ -23,13 +23,13 @@ namespace Launcher
 		{
 			this.lvGroups = new System.Windows.Forms.ListView();
 			this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
-			this.pnlEdit = new System.Windows.Forms.Panel();
+			this.pnlEdit = new System.Windows.Forms.FlowLayoutPanel();
 			this.txtbxGroupName = new System.Windows.Forms.TextBox();
 			this.btnAdd = new System.Windows.Forms.Button();
 			this.btnRename = new System.Windows.Forms.Button();
 			this.btnDelete = new System.Windows.Forms.Button();
 			this.btnColor = new System.Windows.Forms.Button();
-			this.pnlChoose = new System.Windows.Forms.Panel();
+			this.pnlChoose = new System.Windows.Forms.FlowLayoutPanel();
 			this.btnSelect = new System.Windows.Forms.Button();
 			this.btnOutOfGroup = new System.Windows.Forms.Button();
 			this.btnClose = new System.Windows.Forms.Button();
@@ -46,10 +46,8 @@ namespace Launcher
 			this.lvGroups.FullRowSelect = true;
 			this.lvGroups.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
 			this.lvGroups.HideSelection = false;
-			this.lvGroups.Location = new System.Drawing.Point(0, 58);
 			this.lvGroups.MultiSelect = false;
 			this.lvGroups.Name = "lvGroups";
-			this.lvGroups.Size = new System.Drawing.Size(342, 184);
 			this.lvGroups.TabIndex = 1;
 			this.lvGroups.UseCompatibleStateImageBehavior = false;
 			this.lvGroups.View = System.Windows.Forms.View.Details;
@@ -61,6 +59,8 @@ namespace Launcher
 			// 
 			// pnlEdit
 			// 
+			this.pnlEdit.AutoSize = true;
+			this.pnlEdit.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.pnlEdit.BackColor = System.Drawing.Color.Transparent;
 			this.pnlEdit.Controls.Add(this.txtbxGroupName);
 			this.pnlEdit.Controls.Add(this.btnAdd);
@@ -68,25 +68,21 @@ namespace Launcher
 			this.pnlEdit.Controls.Add(this.btnDelete);
 			this.pnlEdit.Controls.Add(this.btnColor);
 			this.pnlEdit.Dock = System.Windows.Forms.DockStyle.Top;
-			this.pnlEdit.Location = new System.Drawing.Point(0, 0);
 			this.pnlEdit.Name = "pnlEdit";
-			this.pnlEdit.Size = new System.Drawing.Size(342, 58);
 			this.pnlEdit.TabIndex = 0;
 			// 
 			// txtbxGroupName
 			// 
-			this.txtbxGroupName.Location = new System.Drawing.Point(3, 3);
 			this.txtbxGroupName.Name = "txtbxGroupName";
-			this.txtbxGroupName.Size = new System.Drawing.Size(336, 22);
+			this.txtbxGroupName.Size = new System.Drawing.Size(330, 22);
 			this.txtbxGroupName.TabIndex = 0;
 			// 
 			// btnAdd
 			// 
+			this.btnAdd.AutoSize = true;
 			this.btnAdd.Image = global::Launcher.Properties.Resources.btnPlus;
 			this.btnAdd.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.btnAdd.Location = new System.Drawing.Point(3, 29);
 			this.btnAdd.Name = "btnAdd";
-			this.btnAdd.Size = new System.Drawing.Size(84, 25);
 			this.btnAdd.TabIndex = 1;
 			this.btnAdd.Text = "Добавить";
 			this.btnAdd.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
@@ -95,9 +91,8 @@ namespace Launcher
 			// 
 			// btnRename
 			// 
-			this.btnRename.Location = new System.Drawing.Point(90, 29);
+			this.btnRename.AutoSize = true;
 			this.btnRename.Name = "btnRename";
-			this.btnRename.Size = new System.Drawing.Size(100, 25);
 			this.btnRename.TabIndex = 2;
 			this.btnRename.Text = "Переименовать";
 			this.btnRename.UseVisualStyleBackColor = true;
@@ -105,11 +100,10 @@ namespace Launcher
 			// 
 			// btnDelete
 			// 
+			this.btnDelete.AutoSize = true;
 			this.btnDelete.Image = global::Launcher.Properties.Resources.btnMinus;
 			this.btnDelete.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.btnDelete.Location = new System.Drawing.Point(193, 29);
 			this.btnDelete.Name = "btnDelete";
-			this.btnDelete.Size = new System.Drawing.Size(78, 25);
 			this.btnDelete.TabIndex = 3;
 			this.btnDelete.Text = "Удалить";
 			this.btnDelete.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
@@ -118,11 +112,10 @@ namespace Launcher
 			// 
 			// btnColor
 			// 
+			this.btnColor.AutoSize = true;
 			this.btnColor.Image = global::Launcher.Properties.Resources.Control_ColorDialog;
 			this.btnColor.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.btnColor.Location = new System.Drawing.Point(274, 29);
 			this.btnColor.Name = "btnColor";
-			this.btnColor.Size = new System.Drawing.Size(65, 25);
 			this.btnColor.TabIndex = 4;
 			this.btnColor.Text = "Цвет";
 			this.btnColor.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
@@ -131,23 +124,22 @@ namespace Launcher
 			// 
 			// pnlChoose
 			// 
+			this.pnlChoose.AutoSize = true;
+			this.pnlChoose.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.pnlChoose.BackColor = System.Drawing.Color.Transparent;
 			this.pnlChoose.Controls.Add(this.btnSelect);
 			this.pnlChoose.Controls.Add(this.btnOutOfGroup);
 			this.pnlChoose.Controls.Add(this.btnClose);
 			this.pnlChoose.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.pnlChoose.Location = new System.Drawing.Point(0, 242);
 			this.pnlChoose.Name = "pnlChoose";
-			this.pnlChoose.Size = new System.Drawing.Size(342, 31);
 			this.pnlChoose.TabIndex = 2;
 			// 
 			// btnSelect
 			// 
+			this.btnSelect.AutoSize = true;
 			this.btnSelect.Image = global::Launcher.Properties.Resources.Checked;
 			this.btnSelect.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.btnSelect.Location = new System.Drawing.Point(3, 3);
 			this.btnSelect.Name = "btnSelect";
-			this.btnSelect.Size = new System.Drawing.Size(110, 25);
 			this.btnSelect.TabIndex = 0;
 			this.btnSelect.Text = "Переместить";
 			this.btnSelect.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
@@ -156,9 +148,8 @@ namespace Launcher
 			// 
 			// btnOutOfGroup
 			// 
-			this.btnOutOfGroup.Location = new System.Drawing.Point(116, 3);
+			this.btnOutOfGroup.AutoSize = true;
 			this.btnOutOfGroup.Name = "btnOutOfGroup";
-			this.btnOutOfGroup.Size = new System.Drawing.Size(130, 25);
 			this.btnOutOfGroup.TabIndex = 1;
 			this.btnOutOfGroup.Text = "Убрать из группы";
 			this.btnOutOfGroup.UseVisualStyleBackColor = true;
@@ -166,18 +157,16 @@ namespace Launcher
 			// 
 			// btnClose
 			// 
+			this.btnClose.AutoSize = true;
 			this.btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.btnClose.Location = new System.Drawing.Point(264, 3);
 			this.btnClose.Name = "btnClose";
-			this.btnClose.Size = new System.Drawing.Size(75, 25);
 			this.btnClose.TabIndex = 2;
 			this.btnClose.Text = "Закрыть";
 			this.btnClose.UseVisualStyleBackColor = true;
 			// 
 			// GroupsControl
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
 			this.Controls.Add(this.lvGroups);
 			this.Controls.Add(this.pnlChoose);
 			this.Controls.Add(this.pnlEdit);
@@ -195,13 +184,13 @@ namespace Launcher
 
 		private System.Windows.Forms.ListView lvGroups;
 		private System.Windows.Forms.ColumnHeader columnHeader1;
-		private System.Windows.Forms.Panel pnlEdit;
+		private System.Windows.Forms.FlowLayoutPanel pnlEdit;
 		private System.Windows.Forms.TextBox txtbxGroupName;
 		private System.Windows.Forms.Button btnAdd;
 		private System.Windows.Forms.Button btnRename;
 		private System.Windows.Forms.Button btnDelete;
 		private System.Windows.Forms.Button btnColor;
-		private System.Windows.Forms.Panel pnlChoose;
+		private System.Windows.Forms.FlowLayoutPanel pnlChoose;
 		private System.Windows.Forms.Button btnSelect;
 		private System.Windows.Forms.Button btnOutOfGroup;
 		private System.Windows.Forms.Button btnClose;

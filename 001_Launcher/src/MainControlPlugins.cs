@@ -3209,9 +3209,12 @@ namespace Launcher
             if (e.ItemIndex > LastVisibleIndex)
                 LastVisibleIndex = e.ItemIndex;
             e.DrawDefault = true;
+            // Mono redraws an item whenever its Font or ForeColor is set, even to the same value,
+            // so each is set only when it changes; otherwise drawing never ends.
             if (IsItemIsGroup(e.Item))
             {
-                e.Item.Font = Main.GroupFont;
+                if (e.Item.Font != Main.GroupFont)
+                    e.Item.Font = Main.GroupFont;
             }
             else
             {
@@ -3219,7 +3222,8 @@ namespace Launcher
                 {
                     ListViewItem group = GroupForItem(e.Item);
                     if (group == null) return;
-                    e.Item.ForeColor = group.ForeColor;
+                    if (e.Item.ForeColor != group.ForeColor)
+                        e.Item.ForeColor = group.ForeColor;
                 }
             }
 
