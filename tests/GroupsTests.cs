@@ -16,8 +16,8 @@ namespace Tests
         [Fact]
         public void AddRenameAndDeleteChangeTheProfilePluginList()
         {
-            Session.Reset(true, Session.Row("Weapons", false, "", true, "Red") + Session.Row("A.esp", true, "Weapons") +
-                Session.Row("Oblivion.esm") + Session.Row("B.esp"));
+            Session.Reset(true, Session.Plugins(Session.Row("Weapons", false, "", true, "Red"), Session.Row("A.esp", true, "Weapons"),
+                Session.Row("Oblivion.esm"), Session.Row("B.esp")));
             using (MainForm form = Session.Start())
             {
                 string confirm = null;
@@ -55,7 +55,7 @@ namespace Tests
         [Fact]
         public void PluginsMoveIntoAColouredGroupAndOut()
         {
-            Session.Reset(true, Session.Row("Weapons", false, "", true, "Red"));
+            Session.Reset(true, Session.Plugins(Session.Row("Weapons", false, "", true, "Red")));
             using (MainForm form = Session.Start())
             {
                 ListView plugins = Session.Find<ListView>(form.MCP, "chklstbxPlugins");

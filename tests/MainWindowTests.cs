@@ -1,4 +1,9 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Launcher;
 using Xunit;
@@ -25,6 +30,146 @@ namespace Tests
                 Assert.Null(form.MCS);
                 Assert.Equal(new[] { "Oblivion.esm", "A.esp", "B.esp", "C.esp" }, Session.Texts(Session.Find<ListView>(form.MCP, "chklstbxPlugins")));
                 Assert.Equal(new[] { "One.bsa", "Two.bsa" }, Session.Texts(Session.Find<ListView>(form.MCP, "chklstbxArchives")).OrderBy(name => name));
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+    
+        [Fact]
+        public void SaveFileViewerOpens()
+        {
+            Session.Reset(false);
+            using (MainForm form = Session.Start())
+            {
+                Session.ClickItem(Session.MainMenu(form), "tsmiSaveFileViewer");
+                Assert.Single(Application.OpenForms.OfType<SaveFileViewer2.MainForm>());
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+
+        [Fact]
+        public void AfterSwitchingTheCenterPanelAProfileChoiceReachesOnlyTheNewPanel()
+        {
+            Session.Reset(false);
+            using (MainForm form = Session.Start())
+            {
+                Session.ClickItem(Session.MainMenu(form), "PluginsToolStripMenuItem");
+                Assert.Null(form.MCS);
+                Session.Find<ComboBox>(form.MCP, "cmbbxProfiles").SelectedItem = "Other";
+                Assert.Equal("Other", Launcher.Main.Profile);
+                Assert.Equal(4, Session.Find<ListView>(form.MCP, "chklstbxPlugins").Items.Count);
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+
+        [Fact]
+        public void LastSavedSettingsAreLoadedBack()
+        {
+            Session.Reset(false);
+            using (MainForm form = Session.Start())
+            {
+                List<string> messages = new List<string>();
+                Session.Answer = dialog =>
+                {
+                    messages.Add(Session.Message(dialog));
+                    return Session.Press(dialog, "OK");
+                };
+                Functions.XMLDifficulty = 10;
+                Directory.CreateDirectory(Path.Combine(Session.ExeDir, "Backup"));
+                File.Copy(Application.ExecutablePath + ".config", Path.Combine(Session.ExeDir, "Backup", "2000_01_01_00_00_00.config"));
+                Functions.XMLDifficulty = 70;
+                Session.ClickItem(Session.MainMenu(form), "сохранитьТекущиеНастройкиToolStripMenuItem");
+                Functions.XMLDifficulty = 90;
+                Session.ClickItem(Session.MainMenu(form), "посToolStripMenuItem");
+
+                Assert.Equal(70, Functions.XMLDifficulty);
+                Assert.Equal(2, messages.Count);
+                Assert.StartsWith("Настройки сохранены в", messages[0]);
+                Assert.Equal("Настройки загружены", messages[1]);
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+
+        [Fact]
+        public void UndoAndRedoWalkTheStepsInOrder()
+        {
+            Session.Reset(false);
+            using (MainForm form = Session.Start())
+            {
+                Functions.XMLDifficulty = 10;
+                Functions.XMLDifficulty = 20;
+                Assert.True(Directory.GetFiles(Path.Combine(Session.ExeDir, "Steps")).Length < Launcher.Main.SaveStepsCount);
+
+                form.tssbtnUndo.DropDownItems.Cast<ToolStripItem>().Single(item => item.Text == "1 шаг назад").PerformClick();
+                Assert.Equal(10, Functions.XMLDifficulty);
+                form.tssbtnRedo.PerformButtonClick();
+                Assert.Equal(20, Functions.XMLDifficulty);
+                form.tssbtnUndo.PerformButtonClick();
+                form.tssbtnUndo.PerformButtonClick();
+                Assert.Equal(50, Functions.XMLDifficulty);
+                form.tssbtnRedo.PerformButtonClick();
+                Assert.Equal(10, Functions.XMLDifficulty);
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+
+        static bool AddProgram(Form dialog, string name, string path)
+        {
+            Session.Find<TextBox>(dialog, "txtbxName").Text = name;
+            Session.Find<TextBox>(dialog, "txtbxPath").Text = path;
+            Session.Click(dialog, "btnOK");
+            return true;
+        }
+
+        [Fact]
+        public void ProgramShortcutsSurviveRestarts()
+        {
+            Session.Reset(false);
+            using (MainForm form = Session.Start())
+            {
+                Session.Answer = dialog => AddProgram(dialog, "Game", Path.Combine(Session.Game, "Oblivion.exe"));
+                Session.ClickItem(Session.MainMenu(form), "добавитьToolStripMenuItem");
+                Session.Answer = dialog => AddProgram(dialog, "Data", Session.Data);
+                Session.ClickItem(Session.MainMenu(form), "добавитьToolStripMenuItem");
+            }
+            for (int restart = 0; restart < 2; restart++)
+                using (MainForm form = Session.Start())
+                {
+                    ToolStripMenuItem programs = (ToolStripMenuItem)Session.Item(Session.MainMenu(form).Items, "tsmiPrograms");
+                    Assert.Equal(new[] { "Программы/Файлы:", "Game", "Папки:", "Data" }, programs.DropDownItems.Cast<ToolStripItem>().Skip(3).Select(item => item.Text));
+                }
+            Session.AssertNoUnexpectedDialogs();
+        }
+
+        /// <summary>
+        /// A right click on the programs toolbar, through its own handler, gives its context menu.
+        /// </summary>
+        static ContextMenuStrip RightClick(MainForm form, ToolStrip toolbar, Point point)
+        {
+            typeof(MainForm).GetMethod("toolStripPrograms_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { toolbar, new MouseEventArgs(MouseButtons.Right, 1, point.X, point.Y, 0) });
+            return (ContextMenuStrip)typeof(MainForm).GetField("cnxmnstrpToolBar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void EditedToolbarButtonStartsItsProgramOnce()
+        {
+            Session.Reset(false);
+            using (MainForm form = Session.Start())
+            {
+                ToolStrip toolbar = Session.Find<ToolStrip>(form, "toolStripPrograms");
+                Session.Answer = dialog => AddProgram(dialog, "Game", Path.Combine(Session.Game, "Oblivion.exe"));
+                Session.ClickItem(RightClick(form, toolbar, Point.Empty), "добавитьToolStripMenuItem1");
+                Session.Pump();
+                ToolStripItem button = toolbar.Items[0];
+                Session.Answer = dialog => AddProgram(dialog, "Game 2", Path.Combine(Session.Game, "Oblivion.exe"));
+                RightClick(form, toolbar, new Point(button.Bounds.X + 2, button.Bounds.Y + 2)).Items.Cast<ToolStripItem>()
+                    .Single(item => item.Text == "Редактировать").PerformClick();
+
+                button.PerformClick();
+                for (int wait = 0; wait < 100 && !File.Exists(Session.Started); wait++) Thread.Sleep(100);
+                Thread.Sleep(2000);
+                Assert.StartsWith("Game 2", button.ToolTipText);
+                Assert.Single(File.ReadAllLines(Session.Started));
             }
             Session.AssertNoUnexpectedDialogs();
         }

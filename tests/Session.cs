@@ -39,10 +39,10 @@ namespace Tests
         /// <summary>
         /// Plugins Oblivion.esm, A.esp, B.esp and C.esp (oldest first), archives One.bsa and
         /// Two.bsa, the save "Save 1.ess" of Hero (Oblivion.esm and B.esp); Other has no saves.
-        /// HeroPlugins are Hero's plugin rows, as the launcher stores them. Without settings, the
+        /// Hero holds what the launcher stores for that profile (see Plugins). Without settings, the
         /// settings file holds none of the launcher's values, as on a first start.
         /// </summary>
-        public static void Reset(bool PluginsInCenter, string HeroPlugins = "", bool WithSettings = true)
+        public static void Reset(bool PluginsInCenter, string Hero = "", bool WithSettings = true)
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                 form.Dispose();
@@ -79,7 +79,7 @@ namespace Tests
                     "</PlugFile><TargetExe>Oblivion.exe</TargetExe><LastPlayer>Hero</LastPlayer><FilesSettingsInCenter>" +
                     (PluginsInCenter ? "1" : "0") + "</FilesSettingsInCenter>";
                 XmlElement profiles = doc.CreateElement("Profiles");
-                profiles.InnerXml = "<Hero><Difficulty>50</Difficulty><Plugins>" + HeroPlugins + "</Plugins></Hero><Other><Difficulty>50</Difficulty></Other>";
+                profiles.InnerXml = "<Hero><Difficulty>50</Difficulty>" + Hero + "</Hero><Other><Difficulty>50</Difficulty></Other>";
                 doc.DocumentElement.AppendChild(options);
                 doc.DocumentElement.AppendChild(profiles);
             }
@@ -133,8 +133,13 @@ namespace Tests
         }
 
         /// <summary>
-        /// One row of a profile's plugin list, as the launcher stores it.
+        /// A profile's plugin list, as the launcher stores it, of rows made by Row.
         /// </summary>
+        public static string Plugins(params string[] Rows)
+        {
+            return "<Plugins>" + string.Concat(Rows) + "</Plugins>";
+        }
+
         public static string Row(string Name, bool Checked = true, string Group = "", bool IsGroup = false, string Color = "0")
         {
             return "<Plugin Checked=\"" + (Checked ? "1" : "0") + "\" IsGroup=\"" + (IsGroup ? "1" : "0") + "\" Group=\"" + Group +

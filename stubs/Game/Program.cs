@@ -7,7 +7,9 @@ static class Program
 {
     static void Main()
     {
-        File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "started.txt"),
+        // Its own folder from its path: under Mono, BaseDirectory ignores a backslash in the path
+        // the launcher starts it by.
+        File.AppendAllText(Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "started.txt"),
             DateTime.Now.ToString("s") + " " + Environment.CurrentDirectory + Environment.NewLine);
     }
 }

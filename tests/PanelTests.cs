@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Launcher;
+using Xunit;
+
+namespace Tests
+{
+    public class StartGameTests
+    {
+        [Fact]
+        public void StartWritesTheIniAndPluginsThenStartsTheGame()
+        {
+            Session.Reset(false, Session.Plugins(Session.Row("Oblivion.esm"), Session.Row("A.esp"), Session.Row("B.esp", false)) +
+                "<Archives><Archive Name=\"One.bsa\" Checked=\"1\" /><Archive Name=\"Two.bsa\" Checked=\"0\" /></Archives>");
+            using (MainForm form = Session.Start())
+            {
+                int[] difficulties = { 51, 46, 100, 0 };
+                string[] written = { "0.020", "-0.080", "1.000", "-1.000" };
+                for (int i = 0; i < difficulties.Length; i++)
+                {
+                    Functions.XMLDifficulty = difficulties[i];
+                    form.MCS.startGameControl1.btnStartGame.PerformClick();
+                    Assert.Contains("fDifficulty=" + written[i], File.ReadAllLines(Session.Ini));
+                }
+                Assert.Contains("SArchiveList=One.bsa", File.ReadAllLines(Session.Ini));
+                Assert.Contains("SLocalSavePath=\\saves\\Hero\\", File.ReadAllLines(Session.Ini));
+                Assert.Equal(new[] { "Oblivion.esm", "A.esp" }, File.ReadAllLines(Session.PluginsTxt));
+                for (int wait = 0; wait < 100 && (!File.Exists(Session.Started) || File.ReadAllLines(Session.Started).Length < 4); wait++)
+                    Thread.Sleep(100);
+                Assert.Equal(4, File.ReadAllLines(Session.Started).Length);
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+    }
+
+    public class PluginsPanelTests
+    {
+        [Fact]
+        public void PluginsCheckedByASaveAreThoseApplied()
+        {
+            Session.Reset(true, Session.Plugins(Session.Row("Oblivion.esm"), Session.Row("A.esp"), Session.Row("B.esp", false), Session.Row("C.esp")));
+            using (MainForm form = Session.Start())
+            {
+                Session.Answer = dialog => Session.Press(dialog, dialog is SaveFiles ? "OK" : "Да");
+                Session.Click(form.MCP, "btnCheckBySave");
+                Session.Click(form.MCP, "btnAcceptNow");
+                Assert.Equal(new[] { "Oblivion.esm", "B.esp" }, File.ReadAllLines(Session.PluginsTxt));
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+
+        [Fact]
+        public void ExportGivesAnotherProfileTheCheckedPlugins()
+        {
+            Session.Reset(true, Session.Plugins(Session.Row("Weapons", false, "", true, "Red"), Session.Row("A.esp", true, "Weapons"),
+                Session.Row("C.esp"), Session.Row("Oblivion.esm"), Session.Row("B.esp", false)));
+            using (MainForm form = Session.Start())
+            {
+                Session.Answer = dialog =>
+                {
+                    CheckedListBox profiles = dialog.Controls.Find("chklstbxProfiles", true).FirstOrDefault() as CheckedListBox;
+                    if (profiles == null) return Session.Press(dialog, "OK");
+                    profiles.SetItemChecked(profiles.Items.IndexOf("Other"), true);
+                    Session.Click(dialog, "btnExport");
+                    dialog.DialogResult = DialogResult.OK;
+                    return true;
+                };
+                ListView plugins = Session.Find<ListView>(form.MCP, "chklstbxPlugins");
+                Session.ClickItem(plugins.ContextMenuStrip, "экспортироватьПараметрыПлагиновВДругиеПрофилиToolStripMenuItem");
+                Session.Find<ComboBox>(form.MCP, "cmbbxProfiles").SelectedItem = "Other";
+
+                Assert.Equal(new[] { "A.esp", "C.esp", "Oblivion.esm" }, Functions.XMLCurrentProfilePlugins.Where(plugin => plugin.Checked && !plugin.IsGroup).Select(plugin => plugin.FileName));
+                Assert.Equal(new[] { "A.esp", "C.esp", "Oblivion.esm" }, plugins.CheckedItems.Cast<ListViewItem>().Select(item => item.Text));
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+    }
+
+    public class SavesPanelTests
+    {
+        [Fact]
+        public void ConflictItemsOpenTheDetectorsWithTheSavesPlugins()
+        {
+            Session.Reset(false);
+            using (MainForm form = Session.Start())
+            {
+                ContextMenuStrip menu = Session.Find<ListBox>(form.MCS, "lstbxPlugins").ContextMenuStrip;
+                Session.ClickItem(menu, "oblivionModManagerConflictReportToolStripMenuItem");
+                Session.ClickItem(menu, "oblivionModManagerOldConflictDetectorToolStripMenuItem");
+                string[] paths = { OblivionOptions.DataPath + "Oblivion.esm", OblivionOptions.DataPath + "B.esp" };
+                foreach (Type detector in new[] { typeof(OblivionModManager.ConflictReport.NewReportGenerator), typeof(ConflictDetector.SettingsForm) })
+                    Assert.Equal(paths, Application.OpenForms.Cast<Form>().Single(open => open.GetType() == detector).Controls.OfType<ListBox>().Single().Items.Cast<string>());
+
+                string manager = Path.Combine(Session.ExeDir, "OblivionModManager.exe");
+                string message = null;
+                Session.Answer = dialog =>
+                {
+                    message = Session.Message(dialog);
+                    return Session.Press(dialog, "OK");
+                };
+                File.Move(manager, manager + ".away");
+                try
+                {
+                    Session.ClickItem(menu, "oblivionModManagerOldConflictDetectorToolStripMenuItem");
+                }
+                finally
+                {
+                    File.Move(manager + ".away", manager);
+                }
+                Assert.StartsWith("Файл \"" + Session.ExeDir + "\\OblivionModManager.exe", message);
+                Assert.Contains("не найден", message);
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+    }
+}
