@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Launcher;
 using Xunit;
@@ -166,8 +165,7 @@ namespace Tests
                     .Single(item => item.Text == "Редактировать").PerformClick();
 
                 button.PerformClick();
-                for (int wait = 0; wait < 100 && !File.Exists(Session.Started); wait++) Thread.Sleep(100);
-                Thread.Sleep(2000);
+                Session.WaitForStartedPrograms();
                 Assert.StartsWith("Game 2", button.ToolTipText);
                 Assert.Single(File.ReadAllLines(Session.Started));
             }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Launcher;
 using Xunit;
@@ -23,13 +22,12 @@ namespace Tests
                 {
                     Functions.XMLDifficulty = difficulties[i];
                     form.MCS.startGameControl1.btnStartGame.PerformClick();
+                    Session.WaitForStartedPrograms();
                     Assert.Contains("fDifficulty=" + written[i], File.ReadAllLines(Session.Ini));
                 }
                 Assert.Contains("SArchiveList=One.bsa", File.ReadAllLines(Session.Ini));
                 Assert.Contains("SLocalSavePath=\\saves\\Hero\\", File.ReadAllLines(Session.Ini));
                 Assert.Equal(new[] { "Oblivion.esm", "A.esp" }, File.ReadAllLines(Session.PluginsTxt));
-                for (int wait = 0; wait < 100 && (!File.Exists(Session.Started) || File.ReadAllLines(Session.Started).Length < 4); wait++)
-                    Thread.Sleep(100);
                 Assert.Equal(4, File.ReadAllLines(Session.Started).Length);
             }
             Session.AssertNoUnexpectedDialogs();

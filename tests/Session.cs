@@ -31,6 +31,14 @@ namespace Tests
         static readonly string Config = Application.ExecutablePath + ".config";
         static readonly string[] Sections = { "MainOptions", "Profiles", "UserPrograms", "ToolsPrograms", "FormsStates", "HotKeys" };
 
+        static Session()
+        {
+            // xunit queues a last check (await Task.Delay) as the runner returns; Mono aborts if
+            // that timer is made while the runtime is already shutting down. A moment at exit
+            // lets it be made first.
+            AppDomain.CurrentDomain.ProcessExit += delegate { Thread.Sleep(300); };
+        }
+
         public static readonly List<string> Unexpected = new List<string>();
         public static Func<Form, bool> Answer;
         static readonly HashSet<Form> Answered = new HashSet<Form>();
@@ -152,6 +160,30 @@ namespace Tests
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Waits until the programs the launcher started, the children of this process, have ended
+        /// (read from /proc: the launcher starts them without handing out their Process).
+        /// </summary>
+        public static void WaitForStartedPrograms()
+        {
+            string self = System.Diagnostics.Process.GetCurrentProcess().Id.ToString();
+            for (int wait = 0; wait < 600; wait++)
+            {
+                bool running = Directory.GetDirectories("/proc").Any(dir =>
+                {
+                    try
+                    {
+                        string stat = File.ReadAllText(Path.Combine(dir, "stat"));
+                        return stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[1] == self;
+                    }
+                    catch (IOException) { return false; }
+                    catch (UnauthorizedAccessException) { return false; }
+                });
+                if (!running) return;
+                Thread.Sleep(100);
             }
         }
 
