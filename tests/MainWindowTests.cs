@@ -107,6 +107,10 @@ namespace Tests
                 Assert.Equal(50, Functions.XMLDifficulty);
                 form.tssbtnRedo.PerformButtonClick();
                 Assert.Equal(10, Functions.XMLDifficulty);
+                form.tssbtnRedo.PerformButtonClick();
+                Assert.Equal(20, Functions.XMLDifficulty);
+                form.tssbtnUndo.DropDownItems[form.tssbtnUndo.DropDownItems.Count - 1].PerformClick();
+                Assert.Equal(50, Functions.XMLDifficulty);
             }
             Session.AssertNoUnexpectedDialogs();
         }

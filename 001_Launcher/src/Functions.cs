@@ -2607,16 +2607,15 @@ namespace Launcher
                     Act = (Files.Length + 1);
                 }
 
-                // The dropdowns are rebuilt before the new file is written, so the count shown
-                // does not yet include this step.
-                FillUndoRedoButtonsDropDownForCurrentStep();
-
                 // StepPath is used only for the copy here. LoadDocument and SaveDocument read
                 // StepPath only while IsStepsActions is true.
                 Main.StepPath = Path + Act.ToString() + ".config";
 
                 if (File.Exists(Application.ExecutablePath + ".config"))
                     File.Copy(Application.ExecutablePath + ".config", Main.StepPath, true);
+
+                // The dropdowns are rebuilt once the new file is written, as after a redo.
+                FillUndoRedoButtonsDropDownForCurrentStep();
             }
             catch (Exception err)
             {
@@ -2639,9 +2638,10 @@ namespace Launcher
                 Main.MainForm.tssbtnUndo.DropDownItems.Clear();
 
                 int FilesCount = 0;
-                // At the newest state, the number of undo entries is capped at SaveStepsCount.
-                // After an undo, it equals the index of the loaded step.
-                if (LastLoadedStep == -1) FilesCount = Math.Min(Files.Length, Main.SaveStepsCount);
+                // At the newest state, the newest file is the current state, so every other file
+                // is a step back, capped at SaveStepsCount. After an undo, it equals the index of
+                // the loaded step.
+                if (LastLoadedStep == -1) FilesCount = Math.Min(Files.Length - 1, Main.SaveStepsCount);
                 else FilesCount = LastLoadedStep;
 
                 for (int i = 0; i < FilesCount; i++)
