@@ -111,6 +111,29 @@ namespace Tests
                 Assert.Equal(20, Functions.XMLDifficulty);
                 form.tssbtnUndo.DropDownItems[form.tssbtnUndo.DropDownItems.Count - 1].PerformClick();
                 Assert.Equal(50, Functions.XMLDifficulty);
+
+                // A change after an undo drops the undone steps.
+                Functions.XMLDifficulty = 30;
+                form.tssbtnUndo.PerformButtonClick();
+                Assert.Equal(50, Functions.XMLDifficulty);
+
+                // Six steps, then fewer kept: undo still walks back in time.
+                for (int i = 1; i <= 5; i++) Functions.XMLDifficulty = i;
+                Session.Answer = dialog =>
+                {
+                    Session.Find<NumericUpDown>(dialog, "nudSaveStepsCount").Value = 3;
+                    Session.Click(dialog, "btnOK");
+                    return true;
+                };
+                Session.ClickItem(Session.MainMenu(form), "zvToolStripMenuItem");
+                List<int> back = new List<int>();
+                for (int i = 0; i < 3; i++)
+                {
+                    form.tssbtnUndo.PerformButtonClick();
+                    back.Add(Functions.XMLDifficulty);
+                }
+                // The dialog's save and the LastPlayer save of the profile list it refills are a step each.
+                Assert.Equal(new[] { 5, 5, 4 }, back);
             }
             Session.AssertNoUnexpectedDialogs();
         }

@@ -126,6 +126,7 @@ namespace Tests
             foreach (FieldInfo field in typeof(OblivionOptions).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
                 field.SetValue(null, "");
             typeof(Launcher.Main).GetField("_Profile", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "");
+            typeof(Launcher.Main).GetField("_SaveStepsCount", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, -1);
             typeof(Functions).GetField("_LastLoadedStep", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, -1);
         }
 

@@ -2563,16 +2563,12 @@ namespace Launcher
         /// <summary>
         /// Called after every SaveDocument. It snapshots the launcher config as the newest numbered
         /// step and trims older steps so that at most SaveStepsCount + 1 are kept. Saving always
-        /// resets the cursor to -1, which drops any redo history.
+        /// resets the cursor to -1, and a save after an undo drops the steps after the loaded one.
         /// </summary>
         public static void SaveStep()
         {
             try
             {
-                // A new save makes any later steps unreachable, so the cursor goes back to
-                // "newest".
-                LastLoadedStep = -1;
-
                 string Path = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\Steps\\";
 
                 if (!System.IO.Directory.Exists(Path)) System.IO.Directory.CreateDirectory(Path);
@@ -2583,22 +2579,33 @@ namespace Launcher
                 string[] Files = System.IO.Directory.GetFiles(Path, "*.config");
                 Array.Sort(Files);
 
+                // A new save makes any later steps unreachable: they are deleted, and the cursor
+                // goes back to "newest".
+                if (LastLoadedStep != -1)
+                {
+                    int Loaded = (LastLoadedStep == -2 ? 0 : LastLoadedStep);
+                    for (int i = Loaded + 1; i < Files.Length; i++)
+                        System.IO.File.Delete(Files[i]);
+                    Array.Resize(ref Files, Math.Min(Files.Length, Loaded + 1));
+                }
+                LastLoadedStep = -1;
+
                 int Act = 1;
 
-                // The folder is full. The oldest files are deleted and the rest are renamed down,
-                // then the new step takes slot SaveStepsCount + 1. Example: with SaveStepsCount 10
-                // and 11 files, file 0 is deleted, and files 1 to 10 are moved to names 1 to 10.
+                // The folder is full. The oldest files are deleted and the newest SaveStepsCount
+                // are renamed to 1 to SaveStepsCount in order, then the new step takes slot
+                // SaveStepsCount + 1. Example: with SaveStepsCount 3 and 6 files, files 1 to 3 are
+                // deleted, and files 4 to 6 are moved to names 1 to 3.
                 if (Files.Length >= Main.SaveStepsCount + 1)
                 {
                     for (int i = 0; i < Files.Length - Main.SaveStepsCount; i++)
                     {
                         System.IO.File.Delete(Files[i]);
                     }
-                    for (int i = Files.Length - Main.SaveStepsCount; i < Main.SaveStepsCount + 1; i++)
+                    for (int i = 0; i < Main.SaveStepsCount; i++)
                     {
-                        // Moving a file onto its own name would throw, so this rename only works
-                        // when the index differs from the existing name.
-                        System.IO.File.Move(Files[i], Path + i.ToString() + ".config");
+                        // Each file moves to a lower name, one already deleted or moved.
+                        System.IO.File.Move(Files[Files.Length - Main.SaveStepsCount + i], Path + (i + 1).ToString() + ".config");
                     }
                     Act = (Main.SaveStepsCount + 1);
                 }
