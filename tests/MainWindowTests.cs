@@ -156,12 +156,14 @@ namespace Tests
                 Session.ClickItem(Session.MainMenu(form), "добавитьToolStripMenuItem");
                 Session.Answer = dialog => AddProgram(dialog, "Data", Session.Data);
                 Session.ClickItem(Session.MainMenu(form), "добавитьToolStripMenuItem");
+                Session.Answer = dialog => AddProgram(dialog, "Profile", Session.Profile);
+                Session.ClickItem(Session.MainMenu(form), "добавитьToolStripMenuItem");
             }
             for (int restart = 0; restart < 2; restart++)
                 using (MainForm form = Session.Start())
                 {
                     ToolStripMenuItem programs = (ToolStripMenuItem)Session.Item(Session.MainMenu(form).Items, "tsmiPrograms");
-                    Assert.Equal(new[] { "Программы/Файлы:", "Game", "Папки:", "Data" }, programs.DropDownItems.Cast<ToolStripItem>().Skip(3).Select(item => item.Text));
+                    Assert.Equal(new[] { "Программы/Файлы:", "Game", "Папки:", "Profile", "Data" }, programs.DropDownItems.Cast<ToolStripItem>().Skip(3).Select(item => item.Text));
                 }
             Session.AssertNoUnexpectedDialogs();
         }

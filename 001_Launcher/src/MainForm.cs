@@ -1178,7 +1178,9 @@ namespace Launcher
                 mi.Enabled = false;
                 ((ToolStripMenuItem)foundItems[0]).DropDownItems.Add(mi);
 
-                for (int i = 0; i < Programs.Length; i++)
+                // AddItem puts each entry straight under its header, so the stored list is walked
+                // from its end to show it in its stored order.
+                for (int i = Programs.Length - 1; i >= 0; i--)
                     AddItem((ToolStripMenuItem)foundItems[0], Programs[i]);
 
                 // The two calls look up the header positions; their return values are not used
