@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Launcher;
@@ -73,11 +74,24 @@ namespace Tests
                 Session.ClickItem(plugins.ContextMenuStrip, "выделенныеToolStripMenuItem2");
                 Assert.Equal(new[] { "[Weapons]", "     B.esp", "     C.esp", "Oblivion.esm", "A.esp" }, Session.Texts(plugins));
                 Assert.Equal(Color.Red, plugins.Items[0].ForeColor);
+                Session.Answer = dialog => Session.Press(dialog, dialog.Text == "Подтвердите действие" ? "Да" : "OK");
+                Session.Click(form.MCP, "btnAcceptNow");
+                Assert.Equal(new[] { "B.esp", "C.esp", "Oblivion.esm", "A.esp" }, File.ReadAllLines(Session.PluginsTxt));
 
                 Session.Answer = dialog => { Session.Click(dialog, "btnOutOfGroup"); return true; };
                 plugins.Items[1].Selected = true;
                 Session.ClickItem(plugins.ContextMenuStrip, "выделенныеToolStripMenuItem2");
-                Assert.Equal(new[] { "[Weapons] Red", "B.esp in ", "C.esp in Weapons", "Oblivion.esm in ", "A.esp in " },
+                Assert.Equal(new[] { "[Weapons] Red", "C.esp in Weapons", "B.esp in ", "Oblivion.esm in ", "A.esp in " },
+                    Functions.XMLCurrentProfilePlugins.Select(Describe));
+
+                Session.Answer = dialog =>
+                {
+                    Session.Find<ListView>(dialog, "lvGroups").Items[0].Selected = true;
+                    Session.Click(dialog, "btnSelect");
+                    return true;
+                };
+                Session.ClickItem(plugins.ContextMenuStrip, "всеToolStripMenuItem6");
+                Assert.Equal(new[] { "[Weapons] Red", "C.esp in Weapons", "B.esp in Weapons", "Oblivion.esm in Weapons", "A.esp in Weapons" },
                     Functions.XMLCurrentProfilePlugins.Select(Describe));
             }
             Session.AssertNoUnexpectedDialogs();

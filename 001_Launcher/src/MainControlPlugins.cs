@@ -2147,16 +2147,13 @@ namespace Launcher
                 }
                 System.Collections.Generic.List<string> SelectedItems = new System.Collections.Generic.List<string>();
 
-                // Items are collected only when IsSelectedOnly is true. With false the list stays
-                // empty, and nothing is moved.
-                if (IsSelectedOnly)
-                    for (int i = 0; i < chklstbxPlugins.Items.Count; i++)
-                    {
-                        if (IsItemIsGroup(this.chklstbxPlugins.Items[i]) == true) continue;
+                for (int i = 0; i < chklstbxPlugins.Items.Count; i++)
+                {
+                    if (IsItemIsGroup(this.chklstbxPlugins.Items[i]) == true) continue;
 
-                        if (IsSelectedOnly == false || chklstbxPlugins.Items[i].Selected)
-                            SelectedItems.Add(Functions.GetPluginOutGroupFormat(chklstbxPlugins.Items[i]));
-                    }
+                    if (IsSelectedOnly == false || chklstbxPlugins.Items[i].Selected)
+                        SelectedItems.Add(Functions.GetPluginOutGroupFormat(chklstbxPlugins.Items[i]));
+                }
 
                 AddAllPluginsGroups();
                 LoadPlugins();
@@ -2199,9 +2196,14 @@ namespace Launcher
                             ListViewGroupAddItem(chklstbxPlugins.Items[index], chklstbxPlugins.Items[i]);
                         }
                 }
+                // The reload shows each member under its group header; that order is then stored,
+                // as one undo step.
+                Functions.IsNeedSaveStep = false;
                 SavePlugins();
+                Functions.IsNeedSaveStep = true;
                 LoadPlugins();
                 RemoveFillGroups();
+                SavePlugins();
             }
             catch (Exception ex)
             {
