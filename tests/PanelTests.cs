@@ -77,6 +77,39 @@ namespace Tests
         }
     }
 
+    public class ArchivesTests
+    {
+        [Fact]
+        public void CutNamesStayCheckedAndANewArchiveIsNot()
+        {
+            // Four checked archives whose names, with One.bsa, are 319 characters: all three passes run.
+            string[] names = Enumerable.Range(1, 4).Select(i => "Oblivion - Archive " + i + " - " + new string('x', 50) + ".bsa").ToArray();
+            Session.Reset(true, "<Archives>" + string.Concat(names.Concat(new[] { "One.bsa" }).Select(name => "<Archive Name=\"" + name + "\" Checked=\"1\" />")) + "</Archives>");
+            foreach (string name in names) File.WriteAllText(Path.Combine(Session.Data, name), "");
+            using (MainForm form = Session.Start())
+            {
+                ListView archives = Session.Find<ListView>(form.MCP, "chklstbxArchives");
+                foreach (ListViewItem item in archives.Items) item.Selected = item.Text.StartsWith("Oblivion");
+                Session.Answer = dialog => Session.Press(dialog, dialog.Text == "Подтвердите действие" ? "Нет" : "OK");
+                Session.Click(form.MCP, "btnCutArchNames");
+
+                string[] kept = archives.CheckedItems.Cast<ListViewItem>().Select(item => item.Text).OrderBy(name => name).ToArray();
+                Assert.Equal(5, kept.Length);
+                form.MCP.startGameControl1.btnStartGame.PerformClick();
+                Session.WaitForStartedPrograms();
+                string list = File.ReadAllLines(Session.Ini).Single(line => line.StartsWith("SArchiveList=")).Substring(13);
+                Assert.Equal(kept, list.Split(',').OrderBy(name => name));
+                Assert.True(list.Length < 255);
+
+                File.WriteAllText(Path.Combine(Session.Data, "ZNew.bsa"), "");
+                Session.ClickItem(archives.ContextMenuStrip, "обновитьСписокF5ToolStripMenuItem");
+                Assert.False(archives.Items[Functions.ListViewIndexOf(archives, "ZNew.bsa")].Checked);
+                Assert.Equal(kept, archives.CheckedItems.Cast<ListViewItem>().Select(item => item.Text).OrderBy(name => name));
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+    }
+
     public class SavesPanelTests
     {
         [Fact]

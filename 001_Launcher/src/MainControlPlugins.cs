@@ -2622,9 +2622,7 @@ namespace Launcher
                 if (!System.IO.Directory.Exists(OblivionOptions.DataPath)) return;
                 string[] Files = System.IO.Directory.GetFiles(OblivionOptions.DataPath, "*.bsa");
 
-                // Every saved entry is matched against the whole list, and a match sets the check
-                // on the archive just added. So it is the last matching saved entry that decides
-                // the check state for the newest row.
+                // The archive just added takes the check of the saved entry with its own name.
                 for (int i = 0; i < Files.Length; i++)
                 {
                     chklstbxArchives.Items.Add(Functions.ExtractFileName(Files[i]));
@@ -2633,7 +2631,7 @@ namespace Launcher
                     {
                         for (int j = 0; j < InFiles.Length; j++)
                         {
-                            if(Functions.ListViewIndexOf(chklstbxArchives, InFiles[j].FileName)!=-1)
+                            if(Functions.ListViewIndexOf(chklstbxArchives, InFiles[j].FileName)==chklstbxArchives.Items.Count - 1)
                                 chklstbxArchives.Items[chklstbxArchives.Items.Count - 1].Checked = InFiles[j].Checked;
                         }
                     }
@@ -2763,12 +2761,11 @@ namespace Launcher
                             continue;
 
                         System.IO.File.Move(path, FilePath + "\\" + NewFileName);
+                        chklstbxArchives.Items[i].Text = NewFileName;
                     }
 
-                    // The list is reloaded so the lengths are measured from the renamed files. The
-                    // second pass does not reload, so its length check still uses the list as it
-                    // was before that pass.
-                    LoadArchives();
+                    // Each renamed item carries its new name and keeps its check and selection, so
+                    // the lengths are measured on the new names.
                     if (GetArchivesLength() < 255)
                     {
                         MessageBox.Show(this, "Имена архивов укорочены и не превышают 255 символов");
@@ -2788,6 +2785,7 @@ namespace Launcher
                             continue;
 
                         System.IO.File.Move(path, FilePath + "\\" + NewFileName);
+                        chklstbxArchives.Items[i].Text = NewFileName;
                     }
 
                     //3. часть - укорачиваем имена файлов обрезая сзади
@@ -2825,12 +2823,12 @@ namespace Launcher
                                 //Перемещаем (переименовываем) файл, при этом его копия
                                 //уже может оставться с измененным именем
                                 System.IO.File.Move(path, FilePath + "\\" + NewFileName);
+                                chklstbxArchives.Items[i].Text = NewFileName;
                                 FilesNotChanged = false; //Если файлы не перемещены, то это плохо
                             }
                         }
                         AllLenght = GetArchivesLength();
                     }
-                    LoadArchives();
                     MessageBox.Show(this, "Имена архивов укорочены.");
                 }
                 catch (Exception ex)
