@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -46,6 +47,42 @@ namespace Tests
                 Session.Click(form.MCP, "btnCheckBySave");
                 Session.Click(form.MCP, "btnAcceptNow");
                 Assert.Equal(new[] { "Oblivion.esm", "B.esp" }, File.ReadAllLines(Session.PluginsTxt));
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+
+        [Fact]
+        public void CtrlUpAndCtrlDownMoveTheSelectedPlugin()
+        {
+            Session.Reset(true, Session.Plugins(Session.Row("Oblivion.esm"), Session.Row("A.esp"), Session.Row("B.esp"), Session.Row("C.esp")));
+            using (MainForm form = Session.Start())
+            {
+                ListView plugins = Session.Find<ListView>(form.MCP, "chklstbxPlugins");
+                plugins.Focus();
+                plugins.Items[2].Selected = plugins.Items[2].Focused = true;
+                // Real key presses, one a tick, inside a running message loop: Mono's ListView
+                // handles an arrow key in the loop's pre-processing, before KeyDown.
+                Queue<string> keys = new Queue<string>(new[] { "ctrl+Up", "ctrl+Up", "ctrl+Down", "ctrl+Down", "ctrl+Down" });
+                List<string> orders = new List<string>();
+                string stored = null;
+                Timer timer = new Timer { Interval = 200 };
+                timer.Tick += delegate
+                {
+                    orders.Add(string.Join(" ", Session.Texts(plugins)));
+                    if (keys.Count == 0)
+                    {
+                        stored = string.Join(" ", Functions.XMLCurrentProfilePlugins.Select(plugin => plugin.FileName));
+                        timer.Dispose();
+                        Application.ExitThread();
+                        return;
+                    }
+                    System.Diagnostics.Process.Start("xdotool", "windowfocus --sync " + form.Handle + " key " + keys.Dequeue()).WaitForExit();
+                };
+                timer.Start();
+                Application.Run();
+                Assert.Equal(new[] { "Oblivion.esm A.esp B.esp C.esp", "Oblivion.esm B.esp A.esp C.esp", "B.esp Oblivion.esm A.esp C.esp",
+                    "Oblivion.esm B.esp A.esp C.esp", "Oblivion.esm A.esp B.esp C.esp", "Oblivion.esm A.esp C.esp B.esp" }, orders);
+                Assert.Equal(orders.Last(), stored);
             }
             Session.AssertNoUnexpectedDialogs();
         }

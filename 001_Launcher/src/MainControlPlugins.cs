@@ -459,6 +459,7 @@ namespace Launcher
             this.chklstbxPlugins.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.chklstbxPlugins_ItemChecked);
             this.chklstbxPlugins.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(this.chklstbxPlugins_DrawItem);
             this.chklstbxPlugins.KeyDown += new System.Windows.Forms.KeyEventHandler(this.chklstbxPlugins_KeyDown);
+            this.chklstbxPlugins.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.chklstbxPlugins_PreviewKeyDown);
             this.chklstbxPlugins.MouseMove += new System.Windows.Forms.MouseEventHandler(this.chklstbxPlugins_MouseMove);
             this.chklstbxPlugins.MouseLeave += new System.EventHandler(this.chklstbxPlugins_MouseLeave);
             this.chklstbxPlugins.DrawColumnHeader += new System.Windows.Forms.DrawListViewColumnHeaderEventHandler(this.chklstbxPlugins_DrawColumnHeader);
@@ -2950,6 +2951,18 @@ namespace Launcher
             if (!chklstbxPlugins.Focused) return;
             SelectOrCheckItemsForItem(e.Item, false);
             if (bCanSave) SavePlugins();
+        }
+
+        /// <summary>
+        /// Under Mono the ListView moves and widens the selection for an arrow key before KeyDown.
+        /// An input key skips that, so the move hot keys act on the selection as it was.
+        /// </summary>
+        private void chklstbxPlugins_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            int index = HotKeysClass.IndexOf(new KeyEventArgs(e.KeyData), "MainPluginsList");
+            string Name = index == -1 ? "" : HotKeysClass.HotKeys[index].Name;
+            if (Name.Equals("UpPlugins") || Name.Equals("DownPlugins"))
+                e.IsInputKey = true;
         }
 
         private void chklstbxPlugins_KeyDown(object sender, KeyEventArgs e)
