@@ -138,6 +138,140 @@ namespace Tests
             Session.AssertNoUnexpectedDialogs();
         }
 
+        [Fact]
+        public void ProfilesAreCreatedSwitchedAndDeleted()
+        {
+            Session.Reset(false);
+            Directory.CreateDirectory(Path.Combine(Session.Profile, "Saves", "Mage"));
+            TestFiles.WriteSave(Path.Combine(Session.Profile, "Saves", "Mage", "Mage 1.ess"), 125, "Mage", 1, "Cell", System.DateTime.Now);
+            using (MainForm form = Session.Start())
+            {
+                ComboBox profiles = Session.Find<ComboBox>(form.MCS, "cmbbxProfiles");
+                List<string> messages = new List<string>();
+                string name = "Hero";
+                bool emptyRefused = false;
+                Session.Answer = dialog =>
+                {
+                    if (!(dialog is AddProfile))
+                    {
+                        messages.Add(Session.Message(dialog));
+                        return Session.Press(dialog, dialog.Text == "Удаление профиля" ? "Да" : "OK");
+                    }
+                    Session.Click(dialog, "btnCreate");
+                    emptyRefused = dialog.Visible;
+                    Session.Find<TextBox>(dialog, "txtbxNewProfile").Text = name;
+                    Session.Click(dialog, "btnCreate");
+                    return true;
+                };
+                profiles.SelectedIndex = 0;
+                Assert.True(emptyRefused);
+                Assert.Equal(new[] { "Профиль с введенным именем уже существует" }, messages);
+                Assert.Equal("Hero", Launcher.Main.Profile);
+
+                name = "Mage";
+                profiles.SelectedIndex = 0;
+                Assert.Equal("Mage", Launcher.Main.Profile);
+                Assert.Equal(new object[] { "Mage 1.ess" }, Session.Find<ListBox>(form.MCS, "lstbxSaveFiles").Items.Cast<object>());
+
+                Session.Click(form.MCS, "btnDeleteProfile");
+                Assert.Equal("Удалить профиль \"Mage\" ?", messages.Last());
+                Assert.Equal(new[] { "Hero", "Other" }, Functions.ProfilesFromXml());
+                Assert.Equal(new[] { "Новый..", "Hero", "Other" }, profiles.Items.Cast<string>());
+                Assert.Equal("Hero", Launcher.Main.Profile);
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+
+        [Fact]
+        public void FontAndDeleteButtonPositionAreStoredAndApplied()
+        {
+            Session.Reset(false);
+            string family = null;
+            using (MainForm form = Session.Start())
+            {
+                Session.Answer = dialog =>
+                {
+                    // The font dialog's lists of sizes, styles and fonts: another font, size 14, then OK.
+                    ListBox[] lists = dialog.Controls.OfType<ListBox>().ToArray();
+                    ListBox sizes = lists.Single(list => list.Items.Contains("14"));
+                    ListBox fonts = lists.Single(list => list != sizes && !list.Items.Contains("Regular"));
+                    family = fonts.Items.Cast<string>().First(name => name != fonts.Text);
+                    fonts.SelectedItem = family;
+                    sizes.SelectedItem = "14";
+                    return Session.Press(dialog, "OK");
+                };
+                Session.ClickItem(Session.MainMenu(form), "шрифтToolStripMenuItem");
+                Assert.Equal(family, Launcher.Skin.Font.Name);
+                Assert.Equal(14, Launcher.Skin.Font.Size);
+                Assert.Equal(Launcher.Skin.Font, Session.Find<ComboBox>(form.MCS, "cmbbxProfiles").Font);
+
+                foreach (var position in new[] { new { Item = "tsmiLeft", Dock = DockStyle.Left }, new { Item = "tsmiRight", Dock = DockStyle.Right },
+                    new { Item = "tsmiBottom", Dock = DockStyle.Bottom }, new { Item = "tsmiTop", Dock = DockStyle.Top } })
+                {
+                    Session.ClickItem(Session.MainMenu(form), position.Item);
+                    Assert.Equal(position.Dock.ToString(), Functions.XMLGetMainOptionsValue("DeleteProfileBtnDockStyle"));
+                    Assert.Equal(position.Dock, Session.Find<Button>(form.MCS, "btnDeleteProfile").Dock);
+                }
+                Session.ClickItem(Session.MainMenu(form), "tsmiLeft");
+            }
+            using (MainForm form = Session.Start())
+            {
+                Assert.Equal(DockStyle.Left, Session.Find<Button>(form.MCS, "btnDeleteProfile").Dock);
+                Assert.Equal(family, Launcher.Skin.Font.Name);
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+
+        [Fact]
+        public void WindowBoundsAreRestoredAtTheNextStart()
+        {
+            Session.Reset(false);
+            Rectangle bounds = new Rectangle(40, 50, 900, 640);
+            using (MainForm form = Session.Start())
+            {
+                form.Bounds = bounds;
+                Session.Pump();
+                form.Close();
+            }
+            using (MainForm form = Session.Start())
+                Assert.Equal(bounds, form.Bounds);
+            Session.AssertNoUnexpectedDialogs();
+        }
+
+        [Fact]
+        public void IniEditorSavesJustTheChangedLines()
+        {
+            Session.Reset(false);
+            string[] before = File.ReadAllLines(Session.Ini);
+            string backup = Path.Combine(Session.ExeDir, "WorkFiles", "Oblivion.ini.bak");
+            if (File.Exists(backup)) File.Delete(backup);
+            using (MainForm form = Session.Start())
+            {
+                foreach (string answer in new[] { "Нет", "Да" })
+                {
+                    Session.Answer = dialog =>
+                    {
+                        if (!(dialog is OblivionIni)) return Session.Press(dialog, dialog.Text == "Подтвердите действие" ? answer : "OK");
+                        TreeView tree = Session.Find<TreeView>(dialog, "treeViewIni");
+                        foreach (string[] change in new[] { new[] { "fDifficulty=0.0000", "0.5000" }, new[] { "SArchiveList=One.bsa, Two.bsa", "One.bsa" } })
+                        {
+                            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(section => section.Nodes.Cast<TreeNode>()).Single(node => node.Text == change[0]);
+                            Session.Find<TextBox>(dialog, "txtbxValue").Text = change[1];
+                        }
+                        Session.Click(dialog, "btnSave");
+                        Session.Click(dialog, "btnClose");
+                        return true;
+                    };
+                    Session.ClickItem(Session.MainMenu(form), "редакторOblivioniniToolStripMenuItem");
+                    if (answer == "Нет")
+                        Assert.Equal(before, File.ReadAllLines(Session.Ini));
+                }
+                Assert.Equal(before.Select(line => line.Replace("0.0000", "0.5000").Replace("One.bsa, Two.bsa", "One.bsa")), File.ReadAllLines(Session.Ini));
+                Assert.Equal(before, File.ReadAllLines(backup));
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+
         static bool AddProgram(Form dialog, string name, string path)
         {
             Session.Find<TextBox>(dialog, "txtbxName").Text = name;

@@ -35,8 +35,102 @@ namespace Tests
         }
     }
 
+    public class DifficultyTests
+    {
+        [Fact]
+        public void DifficultySetInTheDialogIsStoredAndWrittenAtStart()
+        {
+            Session.Reset(false, Session.Plugins(Session.Row("Oblivion.esm")));
+            using (MainForm form = Session.Start())
+            {
+                Session.Answer = dialog =>
+                {
+                    Session.Find<TrackBar>(dialog, "trcbrDifficulty").Value = 70;
+                    Session.Click(dialog, "btnOK");
+                    return true;
+                };
+                Session.ClickItem(Session.MainMenu(form), "сложностьToolStripMenuItem");
+                Assert.Equal("70", Functions.XMLGetProfileValue("Hero", "Difficulty"));
+
+                form.MCS.startGameControl1.btnStartGame.PerformClick();
+                Session.WaitForStartedPrograms();
+                Assert.Contains("fDifficulty=0.400", File.ReadAllLines(Session.Ini));
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+    }
+
     public class PluginsPanelTests
     {
+        static void Select(ListView list, params string[] names)
+        {
+            foreach (ListViewItem item in list.Items)
+                item.Selected = item.Focused = names.Contains(item.Text);
+        }
+
+        static string Stored()
+        {
+            return string.Join(" ", Functions.XMLCurrentProfilePlugins.Select(plugin => plugin.FileName + (plugin.Checked ? "+" : "-")));
+        }
+
+        [Fact]
+        public void ContextMenuAndButtonsStoreChecksAndOrder()
+        {
+            Session.Reset(true, Session.Plugins(Session.Row("Oblivion.esm"), Session.Row("A.esp"), Session.Row("B.esp", false), Session.Row("C.esp")));
+            using (MainForm form = Session.Start())
+            {
+                ListView plugins = Session.Find<ListView>(form.MCP, "chklstbxPlugins");
+                Select(plugins, "A.esp", "C.esp");
+                Session.ClickItem(plugins.ContextMenuStrip, "выделенныеToolStripMenuItem1");
+                Select(plugins, "B.esp");
+                Session.ClickItem(plugins.ContextMenuStrip, "выделенныеToolStripMenuItem");
+                Assert.Equal("Oblivion.esm+ A.esp- B.esp+ C.esp-", Stored());
+
+                Select(plugins, "C.esp");
+                Session.Click(form.MCP, "btnUpPlugins");
+                Select(plugins, "Oblivion.esm");
+                Session.Click(form.MCP, "btnDownPlugins");
+                Assert.Equal("A.esp- Oblivion.esm+ C.esp- B.esp+", Stored());
+                Select(plugins, "B.esp");
+                Session.ClickItem(plugins.ContextMenuStrip, "вНачалоСпискаToolStripMenuItem");
+                Select(plugins, "A.esp");
+                Session.ClickItem(plugins.ContextMenuStrip, "вКонецСпискаToolStripMenuItem");
+                Assert.Equal("B.esp+ Oblivion.esm+ C.esp- A.esp-", Stored());
+                Assert.Equal(new[] { "B.esp", "Oblivion.esm", "C.esp", "A.esp" }, Session.Texts(plugins));
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+
+        [Fact]
+        public void ListsAreWrittenToTextFiles()
+        {
+            Session.Reset(true, Session.Plugins(Session.Row("Weapons", false, "", true, "Red"), Session.Row("A.esp", true, "Weapons"),
+                Session.Row("Oblivion.esm"), Session.Row("B.esp", false), Session.Row("C.esp")) +
+                "<Archives><Archive Name=\"One.bsa\" Checked=\"1\" /><Archive Name=\"Two.bsa\" Checked=\"0\" /></Archives>");
+            foreach (string list in Directory.GetFiles(Session.ExeDir, "*.txt"))
+                File.Delete(list);
+            using (MainForm form = Session.Start())
+            {
+                // Opening the file with the desktop fails on Mono, and the launcher reports it.
+                Session.Answer = dialog => Session.Press(dialog, "OK");
+                ContextMenuStrip plugins = Session.Find<ListView>(form.MCP, "chklstbxPlugins").ContextMenuStrip;
+                ContextMenuStrip archives = Session.Find<ListView>(form.MCP, "chklstbxArchives").ContextMenuStrip;
+                Session.ClickItem(plugins, "всеToolStripMenuItem");
+                Session.ClickItem(plugins, "чекнутыеToolStripMenuItem");
+                Session.ClickItem(archives, "всеToolStripMenuItem1");
+                Session.ClickItem(archives, "чекнутыеToolStripMenuItem1");
+                Assert.Equal(new[] { "A.esp", "Oblivion.esm", "B.esp", "C.esp" }, File.ReadAllLines(Path.Combine(Session.ExeDir, "AllPlugins.txt")));
+                Assert.Equal(new[] { "A.esp", "Oblivion.esm", "C.esp" }, File.ReadAllLines(Path.Combine(Session.ExeDir, "CheckedPlugins.txt")));
+                Assert.Equal(new[] { "One.bsa", "Two.bsa" }, File.ReadAllLines(Path.Combine(Session.ExeDir, "AllArchives.txt")).OrderBy(name => name));
+                Assert.Equal(new[] { "One.bsa" }, File.ReadAllLines(Path.Combine(Session.ExeDir, "CheckedArchives.txt")));
+
+                Session.ClickItem(Session.MainMenu(form), "SavesToolStripMenuItem");
+                Session.ClickItem(Session.Find<ListBox>(form.MCS, "lstbxPlugins").ContextMenuStrip, "вNotepadToolStripMenuItem");
+                Assert.Equal(new[] { "Oblivion.esm", "B.esp" }, File.ReadAllLines(Path.Combine(Session.ExeDir, "SavePluginsList_Save 1.txt")));
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+
         [Fact]
         public void PluginsCheckedByASaveAreThoseApplied()
         {
@@ -149,6 +243,58 @@ namespace Tests
 
     public class SavesPanelTests
     {
+        [Fact]
+        public void SavesAreAddedHiddenRenamedAndDeleted()
+        {
+            Session.Reset(false);
+            string outside = Path.Combine(TestFiles.NewFolder(), "Save 2.ess");
+            TestFiles.WriteSave(outside, 125, "Hero", 4, "Cell", DateTime.Now, "Oblivion.esm");
+            string saves = Path.Combine(Session.Profile, "Saves", "Hero");
+            using (MainForm form = Session.Start())
+            {
+                ListBox list = Session.Find<ListBox>(form.MCS, "lstbxSaveFiles");
+                ContextMenuStrip menu = list.ContextMenuStrip;
+                string newName = "";
+                Session.Answer = dialog =>
+                {
+                    if (dialog is ReNameSaveFile)
+                    {
+                        Session.Find<TextBox>(dialog, "txtbxNewFileName").Text = newName;
+                        Session.Click(dialog, "btnNewFileName");
+                        return true;
+                    }
+                    ComboBox file = dialog.Controls.OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (file == null) return Session.Press(dialog, dialog.Text == "Подтвердите действие" ? "Да" : "OK");
+                    file.Text = outside;
+                    return Session.Press(dialog, "Open");
+                };
+                Func<string[]> files = () => Directory.GetFiles(saves).Select(Path.GetFileName).OrderBy(name => name).ToArray();
+
+                Session.ClickItem(menu, "добавитьToolStripMenuItem");
+                Assert.Equal(new[] { "Save 1.ess", "Save 2.ess" }, files());
+                list.SelectedItem = "Save 2.ess";
+                Session.ClickItem(menu, "скрытьToolStripMenuItem");
+                Assert.Equal(new[] { "Save 1.ess", "Save 2.noo" }, files());
+                list.SelectedItem = "Save 2.noo";
+                Session.ClickItem(menu, "вернутьToolStripMenuItem");
+                Assert.Equal(new[] { "Save 1.ess", "Save 2.ess" }, files());
+
+                list.SelectedItem = "Save 2.ess";
+                Session.ClickItem(menu, "переименоватьToolStripMenuItem");
+                Assert.Equal(new[] { "Save 1.ess", "Save 2.ess" }, files());
+                newName = "Renamed.ess";
+                list.SelectedItem = "Save 2.ess";
+                Session.ClickItem(menu, "переименоватьToolStripMenuItem");
+                Assert.Equal(new[] { "Renamed.ess", "Save 1.ess" }, files());
+
+                list.SelectedItem = "Renamed.ess";
+                Session.ClickItem(menu, "удалитьToolStripMenuItem");
+                Assert.Equal(new[] { "Save 1.ess" }, files());
+                Assert.Equal(new object[] { "Save 1.ess" }, list.Items.Cast<object>());
+            }
+            Session.AssertNoUnexpectedDialogs();
+        }
+
         [Fact]
         public void ConflictItemsOpenTheDetectorsWithTheSavesPlugins()
         {
