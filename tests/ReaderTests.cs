@@ -26,6 +26,16 @@ namespace Tests
             Assert.Equal(2, save.Plugins.Count);
             Assert.Equal("Oblivion.esm", save.Plugins[0].Filename);
             Assert.Equal("Mod.esp", save.Plugins[1].Filename);
+
+            // The same save after other data in a stream: its table offset counts from its start.
+            byte[] bytes = File.ReadAllBytes(path);
+            MemoryStream embedded = new MemoryStream();
+            embedded.WriteByte(0);
+            embedded.Write(bytes, 0, bytes.Length);
+            embedded.Position = 1;
+            Assert.Equal("Hero", new SaveFile(embedded, bytes.Length).Preview.CharacterName);
+            embedded.Position = 1;
+            Assert.Equal(2, new SaveFile(embedded).Plugins.Count);
         }
 
         [Fact]
@@ -61,6 +71,16 @@ namespace Tests
 
             Assert.Equal("Author Name", plugin.TES4.Author);
             Assert.Equal("Adds a sword.", plugin.TES4.Description);
+            Assert.Equal("Oblivion.esm", plugin.TES4.Master);
+
+            // Without a description the master is still found, and a file shorter than the
+            // reader's window is read whole.
+            TestFiles.WritePlugin(path, "Author Name", null, "Oblivion.esm");
+            Assert.Equal("Oblivion.esm", new Oblivion.ModFile.ModFile(path).TES4.Master);
+            TestFiles.WritePlugin(path, "Author Name", "Adds a sword.", "Oblivion.esm");
+            using (FileStream file = File.OpenWrite(path)) file.SetLength(file.Length - 1044);
+            plugin = new Oblivion.ModFile.ModFile(path);
+            Assert.Equal("Author Name", plugin.TES4.Author);
             Assert.Equal("Oblivion.esm", plugin.TES4.Master);
         }
     }

@@ -70,8 +70,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// A plugin whose TES4 header holds the given author, description and master, followed by
-        /// one group of padding as a real plugin has records there.
+        /// A plugin whose TES4 header holds the given author, description (none if null) and
+        /// master, followed by one group of padding (1044 bytes) as a real plugin has records there.
         /// </summary>
         public static void WritePlugin(string path, string author, string description, string master)
         {
@@ -79,7 +79,7 @@ namespace Tests
             BinaryWriter f = new BinaryWriter(fields);
             WriteField(f, "HEDR", BitConverter.GetBytes(1.0f), BitConverter.GetBytes(0), BitConverter.GetBytes(0x800));
             WriteField(f, "CNAM", Encoding.ASCII.GetBytes(author + "\0"));
-            WriteField(f, "SNAM", Encoding.ASCII.GetBytes(description + "\0"));
+            if (description != null) WriteField(f, "SNAM", Encoding.ASCII.GetBytes(description + "\0"));
             WriteField(f, "MAST", Encoding.ASCII.GetBytes(master + "\0"));
             WriteField(f, "DATA", new byte[8]);
 

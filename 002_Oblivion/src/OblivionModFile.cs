@@ -47,8 +47,8 @@ namespace Oblivion
             public TES4 TES4; 
             public ModFile(string Path) 
             { 
-                // The stream is not closed if the TES4 constructor throws.
-                FileStream fs = new FileStream(Path, FileMode.Open); 
+                // The stream is not closed if the TES4 constructor throws. The file is only read.
+                FileStream fs = new FileStream(Path, FileMode.Open, FileAccess.Read); 
                 TES4 = new TES4(fs); 
                 fs.Close(); 
             } 
@@ -103,6 +103,7 @@ namespace Oblivion
             } 
             public static string GetValue(FileStream fs, string StartString, string EndString) 
             { 
+                long Start = fs.Position; 
                 try 
                 { 
                     int Count = 512; 
@@ -112,22 +113,23 @@ namespace Oblivion
                     // Positions come from the decoded string, so they match byte offsets only
                     // while the encoding maps one byte to one character.
                     int iStart = sTemp.IndexOf(StartString); 
-                    // A missing tag yields an empty string and leaves the stream 512 bytes further
-                    // on, with no rewind.
-                    if (iStart == -1) return ""; 
+                    // A missing tag yields an empty string and puts the stream back where it was,
+                    // so the next field is looked for from the same place.
+                    if (iStart == -1) { fs.Position = Start; return ""; } 
                     iStart += StartString.Length; 
                     int iEnd = sTemp.IndexOf(EndString); 
-                    if (iEnd == -1) return ""; 
+                    if (iEnd == -1) { fs.Position = Start; return ""; } 
                     // Drops the two bytes after the start tag and stops one character before the
                     // end tag; the slice length is iEnd minus the position after those two bytes,
                     // less one.
                     sTemp = sTemp.Substring(iStart + 2, iEnd - iStart - 1 - 2); 
-                    // Position back 
-                    fs.Position -= Count - iEnd; 
+                    // Position back to the end tag; a file shorter than the window read fewer bytes 
+                    fs.Position = Start + iEnd; 
                     return sTemp; 
                 } 
                 catch 
                 { 
+                    fs.Position = Start; 
                     return ""; 
                 } 
             } 

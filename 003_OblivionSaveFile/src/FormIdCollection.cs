@@ -61,7 +61,8 @@ namespace Oblivion.SaveFile
             if(count > int.MaxValue)
                 throw new InvalidStreamException(SR.OversizedFormIdCollection);
             int intCount = (int)count;
-            m_ids = new ArrayList(intCount);
+            // The capacity is bounded by the data left, so a damaged count ends in a stream error.
+            m_ids = new ArrayList((int) Math.Min(count, Math.Max(reader.DataLeft, 0L)));
             // Each entry is a 4-byte id, so the table takes 4 * count bytes; 3 ids take 12 bytes.
             for(int i = 0;i < intCount;i++)
                 Add(new FormId(reader));

@@ -157,6 +157,7 @@ namespace Oblivion.SaveFile
 			// rejected.
 			if (endpos - startpos != fullLength)
 			{
+				m_image.Dispose();
 				throw new InvalidStreamException(SR.InvalidPreviewSize);
 			}
 		}

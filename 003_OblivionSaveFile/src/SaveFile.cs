@@ -177,7 +177,7 @@ namespace Oblivion.SaveFile
 		{
 			if(stream == null)
 				throw new ArgumentNullException("stream");
-			Read(stream,stream.Length);
+			Read(stream,stream.Length - stream.Position);
 		}
 
 		public SaveFile(Stream stream,RecordTypeFinder typeFinder)
@@ -187,7 +187,7 @@ namespace Oblivion.SaveFile
 			if(typeFinder == null)
 				throw new ArgumentNullException("typeFinder");
 			m_typeFinder = typeFinder;
-			Read(stream,stream.Length);
+			Read(stream,stream.Length - stream.Position);
 		}
 
 		/// <summary>
@@ -251,8 +251,9 @@ namespace Oblivion.SaveFile
 			// Reads through reader.SaveFile, so Environment must be assigned before this line.
 			m_records = new MasterRecordCollection(reader);
 			m_unknownData = new UnknownData(reader);
-			// The recorded table offset checks that everything before it was consumed exactly.
-			if(reader.BaseStream.Position != m_environment.FormIdTablePosition)
+			// The recorded table offset, counted from the start of the save, checks that everything
+			// before it was consumed exactly.
+			if(reader.RelativePosition != m_environment.FormIdTablePosition)
 				throw new InvalidStreamException(SR.InvalidFormIdTablePosition);
             m_formIds = new FormIdCollection(reader);
 			m_worldSpaceIds = new WorldSpaceIdCollection(reader);

@@ -29,14 +29,14 @@ namespace Oblivion.SaveFile.Records
 				// return a dummy type for unknown types but also cache them to the type cache
 				if (res == null)
 				{
-					// An unknown id caches a plain RecordType, yet this first call returns a
-					// separate instance; later calls return the cached one.
+					// An unknown id caches a plain RecordType, and every call, the first too,
+					// returns that cached instance.
 					m_types[type] = new RecordType(type);
 				}
 
 				if (res == null)
 				{
-					return new RecordType(type);
+					return m_types[type];
 				}
 
 				return res;
