@@ -84,6 +84,16 @@ namespace Tests
                 Assert.Equal(2, messages.Count);
                 Assert.StartsWith("Настройки сохранены в", messages[0]);
                 Assert.Equal("Настройки загружены", messages[1]);
+
+                // A backup made in the same second as another fails, and later changes still reach
+                // the live settings.
+                for (int second = 0; second < 3; second++)
+                    File.Copy(Application.ExecutablePath + ".config", Path.Combine(Session.ExeDir, "Backup",
+                        System.DateTime.Now.AddSeconds(second).ToString("yyyy_MM_dd_HH_mm_ss") + ".config"), true);
+                Session.ClickItem(Session.MainMenu(form), "сохранитьТекущиеНастройкиToolStripMenuItem");
+                Assert.StartsWith("Backup error", messages.Last());
+                Functions.XMLDifficulty = 33;
+                Assert.Contains("<Difficulty>33</Difficulty>", File.ReadAllText(Application.ExecutablePath + ".config"));
             }
             Session.AssertNoUnexpectedDialogs();
         }
@@ -134,6 +144,22 @@ namespace Tests
                 }
                 // The dialog's save and the LastPlayer save of the profile list it refills are a step each.
                 Assert.Equal(new[] { 5, 5, 4 }, back);
+
+                // Twelve steps kept: the step files stay in step order past 9, and "10 шагов назад"
+                // goes back ten.
+                Session.Answer = dialog =>
+                {
+                    if (!(dialog is Options)) return false;
+                    Session.Find<NumericUpDown>(dialog, "nudSaveStepsCount").Value = 12;
+                    Session.Click(dialog, "btnOK");
+                    return true;
+                };
+                Session.ClickItem(Session.MainMenu(form), "zvToolStripMenuItem");
+                for (int i = 1; i <= 13; i++) Functions.XMLDifficulty = i;
+                form.tssbtnUndo.DropDownItems.Cast<ToolStripItem>().Single(item => item.Text == "10 шагов назад").PerformClick();
+                Assert.Equal(3, Functions.XMLDifficulty);
+                form.tssbtnUndo.PerformButtonClick();
+                Assert.Equal(2, Functions.XMLDifficulty);
             }
             Session.AssertNoUnexpectedDialogs();
         }
@@ -167,6 +193,12 @@ namespace Tests
                 Assert.True(emptyRefused);
                 Assert.Equal(new[] { "Профиль с введенным именем уже существует" }, messages);
                 Assert.Equal("Hero", Launcher.Main.Profile);
+
+                // A name starting with a digit is refused, and a profile stays chosen.
+                name = "1Mage";
+                profiles.SelectedIndex = 0;
+                Assert.Equal("Нельзя начинать имя профиля с цифры", messages.Last());
+                Assert.Equal("Hero", profiles.SelectedItem);
 
                 name = "Mage";
                 profiles.SelectedIndex = 0;

@@ -30,6 +30,15 @@ namespace Tests
                 Assert.Contains("SLocalSavePath=\\saves\\Hero\\", File.ReadAllLines(Session.Ini));
                 Assert.Equal(new[] { "Oblivion.esm", "A.esp" }, File.ReadAllLines(Session.PluginsTxt));
                 Assert.Equal(4, File.ReadAllLines(Session.Started).Length);
+
+                // A game that fails to start leaves the launcher open, even when it is set to close.
+                Functions.XMLSetMainOptionsValue("CloseAtRun", true);
+                File.Delete(Path.Combine(Session.Game, "Oblivion.exe"));
+                string error = null;
+                Session.Answer = dialog => { error = Session.Message(dialog); return Session.Press(dialog, "OK"); };
+                form.MCS.startGameControl1.btnStartGame.PerformClick();
+                Assert.StartsWith("Start error", error);
+                Assert.False(form.IsDisposed);
             }
             Session.AssertNoUnexpectedDialogs();
         }
@@ -221,6 +230,20 @@ namespace Tests
             {
                 ListView archives = Session.Find<ListView>(form.MCP, "chklstbxArchives");
                 foreach (ListViewItem item in archives.Items) item.Selected = item.Text.StartsWith("Oblivion");
+
+                // A backup that fails (into a folder where no file can be made) renames nothing.
+                ((FolderBrowserDialog)typeof(MainControlPlugins).GetField("folderBrowserDialog1", System.Reflection.BindingFlags.NonPublic |
+                    System.Reflection.BindingFlags.Instance).GetValue(form.MCP)).SelectedPath = "/proc";
+                string error = null;
+                Session.Answer = dialog =>
+                {
+                    if (dialog.Text != "Подтвердите действие" && dialog.Text != "Browse For Folder") error = Session.Message(dialog);
+                    return Session.Press(dialog, dialog.Text == "Подтвердите действие" ? "Да" : "OK");
+                };
+                Session.Click(form.MCP, "btnCutArchNames");
+                Assert.StartsWith("BackUpArchives error", error);
+                Assert.All(names, name => Assert.True(File.Exists(Path.Combine(Session.Data, name))));
+
                 Session.Answer = dialog => Session.Press(dialog, dialog.Text == "Подтвердите действие" ? "Нет" : "OK");
                 Session.Click(form.MCP, "btnCutArchNames");
 

@@ -10,6 +10,13 @@ namespace Launcher
             {
                 components.Dispose();
             }
+            // The panels' images belong to this form alone; Skin.Image is shared and stays.
+            if (disposing)
+            {
+                foreach (System.Windows.Forms.Panel panel in new System.Windows.Forms.Panel[] { BFLeftTopPanel, BFTopPanel, BFRightTopPanel,
+                    BFRIghtCenterPanel, BFRightBottomPanel, BFBottomPanel, BFLeftBottomPanel, BFLeftCenterPanel, BFMainPanel })
+                    if (panel.BackgroundImage != null) panel.BackgroundImage.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -61,53 +61,53 @@ namespace Launcher
                 {
                     return;
                 }
-                BFLeftTopPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[0] + ".bmp"));
+                BFLeftTopPanel.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(skinpath + "\\" + filenames[0] + ".bmp")));
                 if (!File.Exists(skinpath + "\\" + filenames[1] + ".bmp"))
                 {
                     return;
                 }
-                BFTopPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[1] + ".bmp"));
+                BFTopPanel.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(skinpath + "\\" + filenames[1] + ".bmp")));
                 if (!File.Exists(skinpath + "\\" + filenames[2] + ".bmp"))
                 {
                     return;
                 }
-                BFRightTopPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[2] + ".bmp"));
+                BFRightTopPanel.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(skinpath + "\\" + filenames[2] + ".bmp")));
                 if (!File.Exists(skinpath + "\\" + filenames[3] + ".bmp"))
                 {
                     return;
                 }
-                BFRIghtCenterPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[3] + ".bmp"));
+                BFRIghtCenterPanel.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(skinpath + "\\" + filenames[3] + ".bmp")));
                 if (!File.Exists(skinpath + "\\" + filenames[4] + ".bmp"))
                 {
                     return;
                 }
-                BFRightBottomPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[4] + ".bmp"));
+                BFRightBottomPanel.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(skinpath + "\\" + filenames[4] + ".bmp")));
                 if (!File.Exists(skinpath + "\\" + filenames[5] + ".bmp"))
                 {
                     return;
                 }
-                BFBottomPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[5] + ".bmp"));
+                BFBottomPanel.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(skinpath + "\\" + filenames[5] + ".bmp")));
                 if (!File.Exists(skinpath + "\\" + filenames[6] + ".bmp"))
                 {
                     return;
                 }
-                BFLeftBottomPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[6] + ".bmp"));
+                BFLeftBottomPanel.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(skinpath + "\\" + filenames[6] + ".bmp")));
                 if (!File.Exists(skinpath + "\\" + filenames[7] + ".bmp"))
                 {
                     return;
                 }
-                BFLeftCenterPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[7] + ".bmp"));
+                BFLeftCenterPanel.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(skinpath + "\\" + filenames[7] + ".bmp")));
                 if (!File.Exists(skinpath + "\\" + filenames[8] + ".bmp"))
                 {
                     return;
                 }
-                BFMainPanel.BackgroundImage = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[8] + ".bmp"));
+                BFMainPanel.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(skinpath + "\\" + filenames[8] + ".bmp")));
                 BFMainPanel.BackgroundImageLayout = ImageLayout.Stretch;
                 // The background file is opened a second time, so Skin.Image is a separate Image
-                // object from BFMainPanel's. Each file is read through a stream, which Mono maps
-                // like any other path (Image.FromFile hands the path to GDI+ unmapped), and which
-                // keeps the file locked until its image is disposed.
-                Skin.Image = Image.FromStream(File.OpenRead(skinpath + "\\" + filenames[8] + ".bmp"));
+                // object from BFMainPanel's. Each file is read into memory, which Mono maps like
+                // any other path (Image.FromFile hands the path to GDI+ unmapped), so no file stays
+                // locked; the panels' images are disposed with the form.
+                Skin.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(skinpath + "\\" + filenames[8] + ".bmp")));
 
                 // Colours are read only once all nine bitmaps were found. A skin without
                 // Colors.txt keeps the current colours.

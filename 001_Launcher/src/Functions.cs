@@ -364,17 +364,15 @@ namespace Launcher
                 try
                 {
                     // Only the 32-bit view of HKLM is read, under the path the game's installer
-                    // uses. A missing key at any level returns "".
-                    RegistryKey Key = Registry.LocalMachine.OpenSubKey("SoftWare");
-                    if (Key == null) return "";
-                    Key = Key.OpenSubKey("Bethesda Softworks");
-                    if (Key == null) return "";
-                    Key = Key.OpenSubKey("Oblivion");
-                    if (Key == null) return "";
-                    Object RegValue = Key.GetValue("Installed Path");
-                    if (RegValue == null) return "";
+                    // uses. A missing key at any level returns "". The key is closed after the read.
+                    using (RegistryKey Key = Registry.LocalMachine.OpenSubKey("SoftWare\\Bethesda Softworks\\Oblivion"))
+                    {
+                        if (Key == null) return "";
+                        Object RegValue = Key.GetValue("Installed Path");
+                        if (RegValue == null) return "";
 
-                    return RegValue.ToString();
+                        return RegValue.ToString();
+                    }
                 }
                 catch (Exception err)
                 {
@@ -2225,11 +2223,11 @@ namespace Launcher
                 {
                     ToolStripItem tsi = FromMenu.Items[i];
                     // Items with MergeIndex -1 are moved across. Add takes each item out of
-                    // FromMenu, which shifts the indexes, so the loop skips the item after each
-                    // one moved.
+                    // FromMenu, which shifts the indexes, so the same index is looked at again.
                     if (tsi.MergeIndex == -1)
                     {
                         ToMenu.Items.Add(tsi);
+                        i--;
                     }
                     else
                     {
@@ -2238,8 +2236,9 @@ namespace Launcher
                             ToolStripItem tsi1 = ToMenu.Items[j];
                             if (tsi1.MergeIndex == tsi.MergeIndex)
                             {
-                                for (int d = 0; d < ((ToolStripMenuItem)tsi).DropDownItems.Count; d++)
-                                    ((ToolStripMenuItem)tsi1).DropDownItems.Add(((ToolStripMenuItem)tsi).DropDownItems[d]);
+                                // Add takes each entry out of the source, so the first one left is moved each time.
+                                while (((ToolStripMenuItem)tsi).DropDownItems.Count > 0)
+                                    ((ToolStripMenuItem)tsi1).DropDownItems.Add(((ToolStripMenuItem)tsi).DropDownItems[0]);
                             }
                         }
                     }
@@ -2457,8 +2456,8 @@ namespace Launcher
 
         /// <summary>
         /// Copies the live config to a timestamped file in the Backup folder. The timestamp has
-        /// one-second resolution, so two backups within the same second make the copy throw, and
-        /// the error is only logged.
+        /// one-second resolution, so two backups within the same second make the copy throw; the
+        /// error is logged and the flag cleared, so later loads and saves use the live config.
         /// </summary>
         public static void BackupSteps()
         {
@@ -2482,6 +2481,7 @@ namespace Launcher
             }
             catch (Exception err)
             {
+                Main.IsStepsActions = false;
                 Log.Write("Backup error: " + err.Message);
             }
         }
@@ -2527,6 +2527,7 @@ namespace Launcher
             }
             catch (Exception err)
             {
+                Main.IsStepsActions = false;
                 Log.Write("LoadStep error: " + err.Message);
             }
         }
@@ -2557,6 +2558,14 @@ namespace Launcher
         }
 
         /// <summary>
+        /// Orders step files by their number: 2.config comes before 10.config.
+        /// </summary>
+        private static int CompareSteps(string A, string B)
+        {
+            return A.Length != B.Length ? A.Length - B.Length : string.CompareOrdinal(A, B);
+        }
+
+        /// <summary>
         /// Cleared by callers that save the document without wanting a new undo step.
         /// </summary>
         public static bool IsNeedSaveStep = true;
@@ -2573,11 +2582,10 @@ namespace Launcher
 
                 if (!System.IO.Directory.Exists(Path)) System.IO.Directory.CreateDirectory(Path);
 
-                // Directory.GetFiles gives no guaranteed order, so the names are sorted. The
-                // numbering below relies on that name order, with single-digit names such as
-                // 1.config and 2.config.
+                // Directory.GetFiles gives no guaranteed order, so the files are sorted by step
+                // number, which the numbering below relies on: 2.config comes before 10.config.
                 string[] Files = System.IO.Directory.GetFiles(Path, "*.config");
-                Array.Sort(Files);
+                Array.Sort(Files, CompareSteps);
 
                 // A new save makes any later steps unreachable: they are deleted, and the cursor
                 // goes back to "newest".
@@ -2640,7 +2648,7 @@ namespace Launcher
                 if (!System.IO.Directory.Exists(Path)) System.IO.Directory.CreateDirectory(Path);
 
                 string[] Files = System.IO.Directory.GetFiles(Path, "*.config");
-                Array.Sort(Files);
+                Array.Sort(Files, CompareSteps);
 
                 Main.MainForm.tssbtnUndo.DropDownItems.Clear();
 
@@ -2689,9 +2697,8 @@ namespace Launcher
         {
             try
             {
-                // Only the first character of the menu text is parsed. Counts of 10 or more
-                // therefore read as their first digit, for example "12 ..." is read as 1.
-                string d1 = ((ToolStripItem)sender).Text.Substring(0, 1);
+                // The number before the first space of the menu text, for example "12 ..." is 12.
+                string d1 = ((ToolStripItem)sender).Text.Split(' ')[0];
                 int HowManySteps = int.Parse(d1);
                 // From the newest state, undo counts back from the newest step file, as UndoStep
                 // does.
@@ -2711,7 +2718,7 @@ namespace Launcher
         {
             try
             {
-                string d1 = ((ToolStripItem)sender).Text.Substring(0, 1);
+                string d1 = ((ToolStripItem)sender).Text.Split(' ')[0];
                 int HowManySteps = int.Parse(d1);
                 // From the oldest state, redo counts forward from index 0.
                 if (LastLoadedStep == -2) LastLoadedStep = 0;
@@ -2783,7 +2790,7 @@ namespace Launcher
 
                 string[] Files = System.IO.Directory.GetFiles(Path, "*.config");
                 if (Files.Length == 0) return;
-                Array.Sort(Files);
+                Array.Sort(Files, CompareSteps);
 
                 // -2 means the oldest step is already loaded.
                 if (LastLoadedStep == -2)
@@ -2832,7 +2839,7 @@ namespace Launcher
 
                 string[] Files = System.IO.Directory.GetFiles(Path, "*.config");
                 if (Files.Length == 0) return;
-                Array.Sort(Files);
+                Array.Sort(Files, CompareSteps);
 
                 if (LastLoadedStep == -2) LastLoadedStep = 0;
                 // Already at the newest state, so there is nothing to redo.

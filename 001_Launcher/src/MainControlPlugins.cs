@@ -2065,14 +2065,9 @@ namespace Launcher
                                 bool IsGroup = IsItemIsGroup(chklstbxPlugins.Items[i]);
                                 if (!IsGroup && chklstbxPlugins.Items[i].Tag != null)
                                 {
-                                    ListViewItem group = GroupForItem(chklstbxPlugins.Items[i]);
-                                    // A selected member of a selected group is not moved on its
-                                    // own. It only advances the insert point, because it already
-                                    // moved along with its group.
-                                    if (group.Selected)
-                                    {
-                                        NewIndex++;
-                                    }
+                                    // A selected group member is not moved on its own. With its
+                                    // group selected, it already moved along with the group, and
+                                    // the insert point already counts it.
                                     continue;
                                 }
                                 ListViewMove(chklstbxPlugins, i, NewIndex, IsGroup);
@@ -2732,9 +2727,10 @@ namespace Launcher
             {
                 return;
             }
-            if(d==DialogResult.Yes)
+            // A failed backup stops the renaming.
+            if(d==DialogResult.Yes && !BackUpArchives())
             {
-                BackUpArchives();
+                return;
             }
 
             if (d == DialogResult.Yes || d == DialogResult.No)
@@ -2839,11 +2835,15 @@ namespace Launcher
             }
         }
 
-        private void BackUpArchives()
+        /// <summary>
+        /// Returns false when a copy fails. A cancelled folder choice copies nothing and returns
+        /// true, so the renaming goes on as with the answer "Нет".
+        /// </summary>
+        private bool BackUpArchives()
         {
             try
             {
-                if (this.folderBrowserDialog1.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
+                if (this.folderBrowserDialog1.ShowDialog() != System.Windows.Forms.DialogResult.OK) return true;
                 int CopyCount = 0;
                 for (int i = 0; i < chklstbxArchives.Items.Count; i++)
                 {
@@ -2853,10 +2853,12 @@ namespace Launcher
                     CopyCount++;
                 }
                 MessageBox.Show(this, CopyCount + " файлов скопировано.");
+                return true;
             }
             catch (Exception ex)
             {
                 Log.Write("BackUpArchives error: " + ex.Message);
+                return false;
             }
         }
 
@@ -2893,7 +2895,8 @@ namespace Launcher
 
         private void chklstbxArchives_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Control && e.KeyCode == Keys.F5)
+            // F5, as the menu shows it, with or without Ctrl.
+            if (e.KeyCode == Keys.F5)
             {
                 RefreshArhives();
             }

@@ -590,26 +590,26 @@ namespace Launcher
                     return;
 
                 string ext = Path.GetExtension(lstbxSaveFiles.Items[e.Index].ToString());
-                Brush myBrush = new SolidBrush(Skin.FontColor);
-
-                if (ext.ToLower().Equals(".noo"))
-                    myBrush = new SolidBrush(Skin.GrayFontColor);
-
-                string item = lstbxSaveFiles.Items[e.Index].ToString();
-
-                
-                if ((e.State & DrawItemState.Selected) != 0)
+                // The row's brushes are freed once it is drawn.
+                using (Brush myBrush = new SolidBrush(ext.ToLower().Equals(".noo") ? Skin.GrayFontColor : Skin.FontColor),
+                    backBrush = new SolidBrush(Skin.BackColor))
                 {
+                    string item = lstbxSaveFiles.Items[e.Index].ToString();
+
                     
-                    e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
-                    e.Graphics.DrawString(item, lstbxSaveFiles.Font,
-                        new SolidBrush(Color.White), e.Bounds);
-                }
-                else
-                {
-                    e.Graphics.FillRectangle(new SolidBrush(Skin.BackColor), e.Bounds);
-                    e.Graphics.DrawString(item, lstbxSaveFiles.Font,
-                        myBrush, e.Bounds);
+                    if ((e.State & DrawItemState.Selected) != 0)
+                    {
+                        
+                        e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
+                        e.Graphics.DrawString(item, lstbxSaveFiles.Font,
+                            Brushes.White, e.Bounds);
+                    }
+                    else
+                    {
+                        e.Graphics.FillRectangle(backBrush, e.Bounds);
+                        e.Graphics.DrawString(item, lstbxSaveFiles.Font,
+                            myBrush, e.Bounds);
+                    }
                 }
             }
             catch (Exception er)

@@ -760,20 +760,21 @@ namespace Launcher
             {
                 WebRequest request = WebRequest.Create("http://www.launcher-site.example/index.html");
                 request.Credentials = CredentialCache.DefaultCredentials;
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                Console.WriteLine(response.StatusDescription);
-                Stream data = response.GetResponseStream();
-                StreamReader reader = new StreamReader(data);
-                string responseFromServer = reader.ReadToEnd();
-                Console.WriteLine(responseFromServer);
-
-                reader.Close();
-                data.Close();
-                response.Close();
+                // The response and its reader are closed also when reading fails.
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                {
+                    Console.WriteLine(response.StatusDescription);
+                    Stream data = response.GetResponseStream();
+                    using (StreamReader reader = new StreamReader(data))
+                    {
+                        string responseFromServer = reader.ReadToEnd();
+                        Console.WriteLine(responseFromServer);
+                    }
+                }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                Log.Write("CheckNewVersion error: " + ex.Message);
             }
         }
         #region ToolStripPrograms

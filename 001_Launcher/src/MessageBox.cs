@@ -6,7 +6,7 @@ namespace Launcher
 {
     /// <summary>
     /// Shares one static dialog and sender between calls, so only one dialog can be built at a
-    /// time; each Show call creates a new form.
+    /// time; each Show call creates a new form and disposes it once it is closed.
     /// </summary>
     public static class MessageBox
     {
@@ -14,9 +14,9 @@ namespace Launcher
         static BaseForm BF;
 
         /// <summary>
-        /// Returns a new Font object on every access.
+        /// One Font object shared by every label and button.
         /// </summary>
-        private static Font Font { get { return new Font("Monotype Corsiva", 11.25f, FontStyle.Italic); } }
+        private static readonly Font Font = new Font("Monotype Corsiva", 11.25f, FontStyle.Italic);
 
         /// <summary>
         /// Counts occurrences of Environment.NewLine: "a\r\nb\r\nc" gives 2, and text without one
@@ -51,7 +51,8 @@ namespace Launcher
             double CountInOneLine = BF.BFMainPanel.Width / 8;
             int In = 0;
             int Index = Message.IndexOf(Environment.NewLine);
-            Index = (Index == -1) ? 0 : Index;
+            // An empty message has no line to measure, so the loop is skipped.
+            Index = (Index == -1 && Message.Length > 0) ? 0 : Index;
             int nColumn = 0;
             while (Index != -1)
             {
@@ -103,7 +104,7 @@ namespace Launcher
             BF.Height = H;
             BF.Text = "Сообщение";
             CreateButtons(MessageBoxButtons.OK);
-            return BF.ShowDialog();
+            using (BF) return BF.ShowDialog();
         }
 
         public static DialogResult Show(object sender, string Message)
@@ -114,7 +115,7 @@ namespace Launcher
             BF.Height = H;
             BF.Text = "Сообщение";
             CreateButtons(MessageBoxButtons.OK);
-            return BF.ShowDialog();
+            using (BF) return BF.ShowDialog();
         }
 
         public static DialogResult Show(object sender, string Message, string Title)
@@ -125,7 +126,7 @@ namespace Launcher
             BF.Height = H;
             BF.Text = Title;
             CreateButtons(MessageBoxButtons.OK);
-            return BF.ShowDialog();
+            using (BF) return BF.ShowDialog();
         }
 
         public static DialogResult Show(object sender, string Message, string Title, MessageBoxButtons MsgBtns)
@@ -136,7 +137,7 @@ namespace Launcher
             BF.Height = H;
             BF.Text = Title;
             CreateButtons(MsgBtns);
-            return BF.ShowDialog();
+            using (BF) return BF.ShowDialog();
         }
 
         /// <summary>

@@ -305,7 +305,8 @@ namespace Launcher
                 {
                     string Name = lines[iLine].Trim();
 
-                    // Lines shorter than 3 characters after trimming get no node.
+                    // Lines shorter than 3 characters after trimming get no node; saving keeps
+                    // them in the file.
                     if (Name.Length < 3) continue;
 
                     // A line starting with '[' opens a section; the lines after it become that
@@ -318,7 +319,7 @@ namespace Launcher
                     else
                     {
                         // Lines before the first section have no parent node and are left out of
-                        // the tree.
+                        // the tree; saving keeps them in the file.
                         if (curNode == null) continue;
 
                         TreeNode curFieldNode = curNode.Nodes.Add(Name);
@@ -327,11 +328,15 @@ namespace Launcher
 
                 }
 
-                treeViewIni.EndUpdate();
             }
             catch (Exception ex)
             {
                 Log.Write("FillTree error: " + ex.Message);
+            }
+            finally
+            {
+                // Also when the file is missing or unreadable, so the tree draws again.
+                treeViewIni.EndUpdate();
             }
         }
 
@@ -398,10 +403,9 @@ namespace Launcher
 
                 txtbxValue.ReadOnly = false;
 
-                // Empty pieces are dropped and everything after the second piece is ignored:
-                // "a=b=c" gives name "a" and value "b", while "a=" gives name "a" and an empty
-                // value.
-                string[] values = treeViewIni.SelectedNode.Text.Split(new char[] { '=' }, StringSplitOptions.RemoveEmptyEntries);
+                // The name ends at the first '=' and the value is all the rest: "a=b=c" gives name
+                // "a" and value "b=c", while "a=" gives name "a" and an empty value.
+                string[] values = treeViewIni.SelectedNode.Text.Split(new char[] { '=' }, 2, StringSplitOptions.RemoveEmptyEntries);
 
                 if (values.Length > 0) lblName.Text = values[0];
 
@@ -552,20 +556,20 @@ namespace Launcher
 
                 CopyIni();
 
-                // The file is rebuilt from node text only: each section line followed by its
-                // entries, in tree order.
-                StringBuilder sb = new StringBuilder("");
+                // Each node's text goes back to the line its Tag names; the lines the tree leaves
+                // out stay as they are.
+                string[] lines = File.ReadAllLines(OblivionOptions.OblivionIniPath);
 
                 for (int iNode = 0; iNode < treeViewIni.Nodes.Count; iNode++)
                 {
                     TreeNode curNode = treeViewIni.Nodes[iNode];
 
-                    sb.AppendLine(curNode.Text);
+                    lines[(int)curNode.Tag] = curNode.Text;
 
-                    for (int iSubNode = 0; iSubNode < curNode.Nodes.Count; iSubNode++) sb.AppendLine(curNode.Nodes[iSubNode].Text);
+                    for (int iSubNode = 0; iSubNode < curNode.Nodes.Count; iSubNode++) lines[(int)curNode.Nodes[iSubNode].Tag] = curNode.Nodes[iSubNode].Text;
                 }
 
-                File.WriteAllText(OblivionOptions.OblivionIniPath, sb.ToString());
+                File.WriteAllLines(OblivionOptions.OblivionIniPath, lines);
 
                 MessageBox.Show(this, "Дерево сохранено");
             }

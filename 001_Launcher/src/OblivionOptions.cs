@@ -9,7 +9,8 @@ namespace Launcher
 
 		/// <summary>
 		/// Setters write to the settings file before updating the cache. An empty cache counts as
-		/// unread, so an empty setting is read again on every get.
+		/// unread, so an empty setting is read again on every get. The folder setters empty it, so
+		/// the next get reads the value back with the separator the getter adds.
 		/// </summary>
 		private static string _GamePath = "";
 		public static string GamePath
@@ -17,7 +18,7 @@ namespace Launcher
 			set
 			{
 				Functions.XMLSetMainOptionsValue("GameDir", value);
-				_GamePath = value;
+				_GamePath = "";
 			}
 			get
 			{
@@ -47,7 +48,7 @@ namespace Launcher
 			set
 			{
 				Functions.XMLSetMainOptionsValue("SaveDir", value);
-				_ProfilePath = value;
+				_ProfilePath = "";
 			}
 			get
 			{

@@ -223,11 +223,6 @@ namespace Launcher
 			// nudSaveStepsCount
 			// 
 			this.nudSaveStepsCount.Location = new System.Drawing.Point(210, 184);
-			this.nudSaveStepsCount.Maximum = new decimal(new int[] {
-            8,
-            0,
-            0,
-            0});
 			this.nudSaveStepsCount.Minimum = new decimal(new int[] {
             1,
             0,

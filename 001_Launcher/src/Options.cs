@@ -59,9 +59,9 @@ namespace Launcher
 		}
 
 		/// <summary>
-		/// A folder is stored with one trailing backslash: the OblivionOptions setters keep the value
-		/// as it is, and the getters add one more only when they read it after a restart, so
-		/// GamePath + TargetExe and ProfilePath + "Oblivion.ini" name the files either way.
+		/// A folder is stored with one trailing backslash, and the OblivionOptions getters add one
+		/// more when they read it back, so GamePath + TargetExe and ProfilePath + "Oblivion.ini"
+		/// name the files.
 		/// </summary>
 		private static string FolderPath(string Path)
 		{

@@ -50,9 +50,10 @@ namespace Launcher
 		#region экспорт
 		/// <summary>
 		/// Writes the stored plugin list to the checked profiles, or to every listed one when
-		/// IsForAll. An exception stops the loop, and profiles already written stay changed.
+		/// IsForAll. An exception stops the loop, and profiles already written stay changed; it
+		/// returns false then.
 		/// </summary>
-		public void Export(string SourceProfile, string[] Plugins, bool IsForAll)
+		public bool Export(string SourceProfile, string[] Plugins, bool IsForAll)
 		{
 			try
 			{
@@ -70,18 +71,20 @@ namespace Launcher
 						Functions.SetProfilePlugins((string)chklstbxProfiles.Items[i], _Plugins);
 					}
 				}
+				return true;
 			}
 			catch (Exception ex)
 			{
 				Log.Write("Export error: " + ex.Message);
+				return false;
 			}
 		}
 		#endregion
 
 		private void btnExport_Click(object sender, EventArgs e)
 		{
-			Export(SProfile, _Plugins,false);
-			MessageBox.Show(Launcher.Main.MainForm,"Настройки экспортированы");
+			if (Export(SProfile, _Plugins,false))
+				MessageBox.Show(Launcher.Main.MainForm,"Настройки экспортированы");
 		}
 	}
 }

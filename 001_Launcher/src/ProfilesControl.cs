@@ -57,6 +57,7 @@ namespace Launcher
 				if (Char.IsDigit(addProfile.NewProfile[0]))
 				{
 					MessageBox.Show(Main.MainForm, "Нельзя начинать имя профиля с цифры");
+					SetNormalIndex();
 					return;
 				}
 				// The profile is registered before its folder exists. If the folder cannot be
@@ -194,22 +195,25 @@ namespace Launcher
 			{
 				if (e.Index == -1)
 					return;
-				Brush brush = new SolidBrush(Skin.FontColor);
-				// The placeholder is drawn gray unless it is highlighted.
-				if (e.Index == 0)
-					brush = new SolidBrush(Skin.GrayFontColor);
-				string itemText = cmbbxProfiles.Items[e.Index].ToString();
-				if ((e.State & DrawItemState.Selected) != 0)
-				{ // This is how to set the background color
-					e.Graphics.FillRectangle(new SolidBrush(Skin.BackColor), e.Bounds);
-					e.Graphics.DrawString(itemText, cmbbxProfiles.Font, new SolidBrush(Skin.FontColor), e.Bounds);
-					e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.Black)), e.Bounds);
-				}
-				else
+				// The placeholder is drawn gray unless it is highlighted. The brushes and pens are
+				// freed once the item is drawn.
+				using (Brush brush = new SolidBrush(e.Index == 0 ? Skin.GrayFontColor : Skin.FontColor),
+					fontBrush = new SolidBrush(Skin.FontColor), backBrush = new SolidBrush(Skin.BackColor))
+				using (Pen blackPen = new Pen(Color.Black), backPen = new Pen(Skin.BackColor))
 				{
-					e.Graphics.FillRectangle(new SolidBrush(Skin.BackColor), e.Bounds);
-					e.Graphics.DrawString(itemText, cmbbxProfiles.Font, brush, e.Bounds);
-					e.Graphics.DrawRectangle(new Pen(new SolidBrush(Skin.BackColor)), e.Bounds);
+					string itemText = cmbbxProfiles.Items[e.Index].ToString();
+					if ((e.State & DrawItemState.Selected) != 0)
+					{ // This is how to set the background color
+						e.Graphics.FillRectangle(backBrush, e.Bounds);
+						e.Graphics.DrawString(itemText, cmbbxProfiles.Font, fontBrush, e.Bounds);
+						e.Graphics.DrawRectangle(blackPen, e.Bounds);
+					}
+					else
+					{
+						e.Graphics.FillRectangle(backBrush, e.Bounds);
+						e.Graphics.DrawString(itemText, cmbbxProfiles.Font, brush, e.Bounds);
+						e.Graphics.DrawRectangle(backPen, e.Bounds);
+					}
 				}
 			}
 			catch (Exception ex)

@@ -139,8 +139,9 @@ namespace Launcher
 					return;
 				}
                 
-				// запустить игру
-				Start();
+				// запустить игру. If it fails to start, the launcher stays open.
+				if( !Start() )
+					return;
 				
 				// закрыться
                 if (Functions.XMLCloseAtRun)
@@ -236,8 +237,7 @@ namespace Launcher
 			try
 			{
                 // The setting maps onto a signed fraction: XMLDifficulty 50 gives 0 and "0.000",
-                // and 75 gives 500 and "0.500". The result of SetIniValue below is not checked, so
-                // this method returns true even if the write fails.
+                // and 75 gives 500 and "0.500". A failed write returns false.
                 int difficulty = (Functions.XMLDifficulty * 20) - 1000;
 				
 				// Three decimals with a dot whatever the culture: 51 gives "0.020", 0 gives
@@ -245,7 +245,8 @@ namespace Launcher
 				string difficultyParam = (difficulty / 1000.0).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture);
 					
 				// записываем разницу в уровнях сложности
-				Functions.SetIniValue( "fDifficulty", difficultyParam );
+				if( !Functions.SetIniValue( "fDifficulty", difficultyParam ) )
+					return false;
 				
 				return true;
 			}
@@ -256,7 +257,7 @@ namespace Launcher
 			}
 		}
 		
-        private void Start()
+        private bool Start()
 		{
 			try
 			{
@@ -267,10 +268,12 @@ namespace Launcher
 				// The game runs from its own folder rather than the launcher's.
 				psInfo.WorkingDirectory = Path.GetDirectoryName( psInfo.FileName );
 				Process.Start( psInfo );
+				return true;
 			}
 			catch( Exception ex )
 			{
 				Log.Write( "Start error: " + ex.Message );
+				return false;
 			}
 		}		
 		#endregion
