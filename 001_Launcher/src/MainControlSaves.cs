@@ -591,26 +591,25 @@ namespace Launcher
 
                 string ext = Path.GetExtension(lstbxSaveFiles.Items[e.Index].ToString());
                 // The row's brushes are freed once it is drawn.
-                using (Brush myBrush = new SolidBrush(ext.ToLower().Equals(".noo") ? Skin.GrayFontColor : Skin.FontColor),
-                    backBrush = new SolidBrush(Skin.BackColor))
-                {
-                    string item = lstbxSaveFiles.Items[e.Index].ToString();
+                Brush myBrush = new SolidBrush(ext.ToLower().Equals(".noo") ? Skin.GrayFontColor : Skin.FontColor);
 
+                string item = lstbxSaveFiles.Items[e.Index].ToString();
+
+                
+                if ((e.State & DrawItemState.Selected) != 0)
+                {
                     
-                    if ((e.State & DrawItemState.Selected) != 0)
-                    {
-                        
-                        e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
-                        e.Graphics.DrawString(item, lstbxSaveFiles.Font,
-                            Brushes.White, e.Bounds);
-                    }
-                    else
-                    {
-                        e.Graphics.FillRectangle(backBrush, e.Bounds);
-                        e.Graphics.DrawString(item, lstbxSaveFiles.Font,
-                            myBrush, e.Bounds);
-                    }
+                    e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
+                    e.Graphics.DrawString(item, lstbxSaveFiles.Font,
+                        Brushes.White, e.Bounds);
                 }
+                else
+                {
+                    using (Brush backBrush = new SolidBrush(Skin.BackColor)) e.Graphics.FillRectangle(backBrush, e.Bounds);
+                    e.Graphics.DrawString(item, lstbxSaveFiles.Font,
+                        myBrush, e.Bounds);
+                }
+                myBrush.Dispose();
             }
             catch (Exception er)
             {

@@ -197,24 +197,21 @@ namespace Launcher
 					return;
 				// The placeholder is drawn gray unless it is highlighted. The brushes and pens are
 				// freed once the item is drawn.
-				using (Brush brush = new SolidBrush(e.Index == 0 ? Skin.GrayFontColor : Skin.FontColor),
-					fontBrush = new SolidBrush(Skin.FontColor), backBrush = new SolidBrush(Skin.BackColor))
-				using (Pen blackPen = new Pen(Color.Black), backPen = new Pen(Skin.BackColor))
-				{
-					string itemText = cmbbxProfiles.Items[e.Index].ToString();
-					if ((e.State & DrawItemState.Selected) != 0)
-					{ // This is how to set the background color
-						e.Graphics.FillRectangle(backBrush, e.Bounds);
-						e.Graphics.DrawString(itemText, cmbbxProfiles.Font, fontBrush, e.Bounds);
-						e.Graphics.DrawRectangle(blackPen, e.Bounds);
-					}
-					else
-					{
-						e.Graphics.FillRectangle(backBrush, e.Bounds);
-						e.Graphics.DrawString(itemText, cmbbxProfiles.Font, brush, e.Bounds);
-						e.Graphics.DrawRectangle(backPen, e.Bounds);
-					}
+				Brush brush = new SolidBrush(e.Index == 0 ? Skin.GrayFontColor : Skin.FontColor);
+				string itemText = cmbbxProfiles.Items[e.Index].ToString();
+				if ((e.State & DrawItemState.Selected) != 0)
+				{ // This is how to set the background color
+					using (Brush back = new SolidBrush(Skin.BackColor)) e.Graphics.FillRectangle(back, e.Bounds);
+					using (Brush fore = new SolidBrush(Skin.FontColor)) e.Graphics.DrawString(itemText, cmbbxProfiles.Font, fore, e.Bounds);
+					e.Graphics.DrawRectangle(Pens.Black, e.Bounds);
 				}
+				else
+				{
+					using (Brush back = new SolidBrush(Skin.BackColor)) e.Graphics.FillRectangle(back, e.Bounds);
+					e.Graphics.DrawString(itemText, cmbbxProfiles.Font, brush, e.Bounds);
+					using (Pen pen = new Pen(Skin.BackColor)) e.Graphics.DrawRectangle(pen, e.Bounds);
+				}
+				brush.Dispose();
 			}
 			catch (Exception ex)
 			{
