@@ -127,15 +127,22 @@ namespace Tests
                 form.tssbtnUndo.PerformButtonClick();
                 Assert.Equal(50, Functions.XMLDifficulty);
 
+                // The undo step count set through the Options dialog.
+                System.Action<int> keepSteps = count =>
+                {
+                    Session.Answer = dialog =>
+                    {
+                        if (!(dialog is Options)) return false;
+                        Session.Find<NumericUpDown>(dialog, "nudSaveStepsCount").Value = count;
+                        Session.Click(dialog, "btnOK");
+                        return true;
+                    };
+                    Session.ClickItem(Session.MainMenu(form), "zvToolStripMenuItem");
+                };
+
                 // Six steps, then fewer kept: undo still walks back in time.
                 for (int i = 1; i <= 5; i++) Functions.XMLDifficulty = i;
-                Session.Answer = dialog =>
-                {
-                    Session.Find<NumericUpDown>(dialog, "nudSaveStepsCount").Value = 3;
-                    Session.Click(dialog, "btnOK");
-                    return true;
-                };
-                Session.ClickItem(Session.MainMenu(form), "zvToolStripMenuItem");
+                keepSteps(3);
                 List<int> back = new List<int>();
                 for (int i = 0; i < 3; i++)
                 {
@@ -147,14 +154,7 @@ namespace Tests
 
                 // Twelve steps kept: the step files stay in step order past 9, and "10 шагов назад"
                 // goes back ten.
-                Session.Answer = dialog =>
-                {
-                    if (!(dialog is Options)) return false;
-                    Session.Find<NumericUpDown>(dialog, "nudSaveStepsCount").Value = 12;
-                    Session.Click(dialog, "btnOK");
-                    return true;
-                };
-                Session.ClickItem(Session.MainMenu(form), "zvToolStripMenuItem");
+                keepSteps(12);
                 for (int i = 1; i <= 13; i++) Functions.XMLDifficulty = i;
                 form.tssbtnUndo.DropDownItems.Cast<ToolStripItem>().Single(item => item.Text == "10 шагов назад").PerformClick();
                 Assert.Equal(3, Functions.XMLDifficulty);
