@@ -32,7 +32,6 @@ namespace Oblivion
                 Header.version = ModFileReader.ReadFloatToString(fs); 
                 Header.numRecords = ModFileReader.ReadLong(fs); 
                 Header.nextObjectId = ModFileReader.ReadULong(fs); 
-                OffSet.offset = new byte[3]; 
                 OffSet.offset = ModFileReader.ReadBytes(fs, 3); 
                 OffSet.typeNum = ModFileReader.ReadBytes(fs, 1)[0]; 
                 OffSet.type = ModFileReader.ReadChars(fs, 4); 
@@ -55,7 +54,7 @@ namespace Oblivion
         } 
         public class ModFileReader 
         { 
-            public static Encoding s_encoding = System.Text.Encoding.Default; 
+            public static Encoding s_encoding = Encoding.Default; 
             public static long ReadLong(FileStream fs) 
             { 
                 int Len = 8; 
@@ -137,8 +136,7 @@ namespace Oblivion
             { 
                 byte b = (byte)fs.ReadByte(); 
                 // Skips zero and 8 bytes and also consumes the first other byte, which is lost.
-                while ((b == 0 || b == 8)) { b = (byte)fs.ReadByte(); } 
-                return; 
+                while (b == 0 || b == 8) { b = (byte)fs.ReadByte(); } 
             } 
         } 
     }
