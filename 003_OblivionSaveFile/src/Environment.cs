@@ -172,7 +172,7 @@ namespace Oblivion.SaveFile
         /// <summary>
         /// Initializes a new instance of the <see cref="Environment"/> class.
         /// </summary>
-        /// <param name="recordTablePosition">File position in where form table begins.</param>
+        /// <param name="formIdTablePosition">File position in where form table begins.</param>
         /// <param name="recordCount">Count of form records in file.</param>
         /// <param name="unknownData1">Unknown data in start of environment block.</param>
         /// <param name="cellId">ID of cell where player is located.</param>
@@ -190,11 +190,9 @@ namespace Oblivion.SaveFile
         /// <param name="HUDReticle">HUD Reticle. Unknown format.</param>
         /// <param name="interfaceData">Interface data. Unknown format.</param>
         /// <param name="regionsData">Region data. Unknown format.</param>
-        protected Environment(long recordTablePosition, long recordCount, byte[] unknownData1, long cellId, float cellX, float cellY, float cellZ, GlobalVariableCollection globals, byte[] TESClass, byte[] processListData, byte[] spectatorEventData, byte[] skyWeatherData, byte[] unknownData2, GroupRecordCollection enhancedItems, byte[] quickKeysData, byte[] HUDReticle, byte[] interfaceData, byte[] regionsData)
+        protected Environment(long formIdTablePosition, long recordCount, byte[] unknownData1, long cellId, float cellX, float cellY, float cellZ, GlobalVariableCollection globals, byte[] TESClass, byte[] processListData, byte[] spectatorEventData, byte[] skyWeatherData, byte[] unknownData2, GroupRecordCollection enhancedItems, byte[] quickKeysData, byte[] HUDReticle, byte[] interfaceData, byte[] regionsData)
         {
-            // Parameter is named recordTablePosition but fills the form id table position that
-            // FormIdTablePosition returns.
-            this.m_formIdTablePosition = recordTablePosition;
+            this.m_formIdTablePosition = formIdTablePosition;
             this.m_recordCount = recordCount;
             this.m_unknownData1 = unknownData1;
             this.m_cellId = cellId;
@@ -206,9 +204,6 @@ namespace Oblivion.SaveFile
             this.m_processListData = processListData;
             this.m_spectatorEventData = spectatorEventData;
             this.m_skyWeatherData = skyWeatherData;
-            // Assigns unknownData1 a second time with the same value, so removing this line
-            // changes nothing.
-            this.m_unknownData1 = unknownData1;
             this.m_unknownData2 = unknownData2;
             this.m_enhancedItems = enhancedItems;
             this.m_quickKeysData = quickKeysData;

@@ -60,11 +60,10 @@ namespace Oblivion.SaveFile
             long count = reader.ReadUInt32();
             if(count > int.MaxValue)
                 throw new InvalidStreamException(SR.OversizedFormIdCollection);
-            int intCount = (int)count;
             // The capacity is bounded by the data left, so a damaged count ends in a stream error.
             m_ids = new ArrayList((int) Math.Min(count, Math.Max(reader.DataLeft, 0L)));
             // Each entry is a 4-byte id, so the table takes 4 * count bytes; 3 ids take 12 bytes.
-            for(int i = 0;i < intCount;i++)
+            for(int i = 0;i < count;i++)
                 Add(new FormId(reader));
 		}
 

@@ -67,7 +67,7 @@ namespace Oblivion.SaveFile
 			int		groupCount = (int) count;
 
 			// every group record takes at least one byte, so the remaining data limits the initial capacity
-			m_records = new ArrayList((int) Math.Min((long) groupCount, Math.Max(reader.DataLeft, 0L)));
+			m_records = new ArrayList((int) Math.Min(groupCount, Math.Max(reader.DataLeft, 0L)));
 
 			for (int i = 0; i < groupCount; i++)
 			{

@@ -138,11 +138,11 @@ namespace Oblivion.SaveFile
 			m_created = reader.ReadDateTime();
 			// The file repeats the version as a 4-byte value after the date; both must agree or
 			// the stream is rejected.
-			uint	size = reader.ReadUInt32();
+			uint	version2 = reader.ReadUInt32();
 
-			if (size != Version)
+			if (version2 != Version)
 			{
-				throw new InvalidStreamException(SR.Version2Different(size, Version));
+				throw new InvalidStreamException(SR.Version2Different(version2, Version));
 			}
 		}
 
@@ -168,7 +168,7 @@ namespace Oblivion.SaveFile
 			// Bad date fields throw here instead of returning false.
 			reader.ReadDateTime();
 
-			if (reader.ReadUInt32() != (uint) version)
+			if (reader.ReadUInt32() != version)
 			{
 				return false;
 			}

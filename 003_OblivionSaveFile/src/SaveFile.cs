@@ -107,7 +107,7 @@ namespace Oblivion.SaveFile
 		{
 			if(!File.Exists(path))
 				return false;
-			using(FileStream stream = new FileStream(path,FileMode.Open,System.IO.FileAccess.Read,FileShare.Read))
+			using(FileStream stream = new FileStream(path,FileMode.Open,FileAccess.Read,FileShare.Read))
 				return IsValid(stream);
 		}
 
@@ -136,7 +136,7 @@ namespace Oblivion.SaveFile
 		{
 			if(!File.Exists(path))
 				return null;
-			using(FileStream stream = new FileStream(path,FileMode.Open,System.IO.FileAccess.Read,FileShare.Read))
+			using(FileStream stream = new FileStream(path,FileMode.Open,FileAccess.Read,FileShare.Read))
 				return ReadPreview(stream);
 		}
 
@@ -213,7 +213,7 @@ namespace Oblivion.SaveFile
 		
 		protected void Read(string path)
 		{
-			using(FileStream stream = new FileStream(path,FileMode.Open,System.IO.FileAccess.Read,FileShare.Read))
+			using(FileStream stream = new FileStream(path,FileMode.Open,FileAccess.Read,FileShare.Read))
 				Read(stream,stream.Length);
 		}		
 

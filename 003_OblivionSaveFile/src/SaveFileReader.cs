@@ -171,9 +171,7 @@ namespace Oblivion.SaveFile
 			ushort msecond =  ReadUInt16();
 
 			// Throws ArgumentOutOfRangeException when any field is out of range, such as month 0.
-			DateTime	dt = new DateTime(year, month, day, hour, minute, second, msecond); 
-
-			return dt;
+			return new DateTime(year, month, day, hour, minute, second, msecond);
 		}
 
 		/// <summary>

@@ -1,4 +1,3 @@
-using Oblivion.SaveFile.Records;
 using Oblivion.SaveFile.Attributes;
 
 namespace Oblivion.SaveFile.Records

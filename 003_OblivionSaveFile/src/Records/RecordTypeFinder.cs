@@ -31,12 +31,8 @@ namespace Oblivion.SaveFile.Records
 				{
 					// An unknown id caches a plain RecordType, and every call, the first too,
 					// returns that cached instance.
-					m_types[type] = new RecordType(type);
-				}
-
-				if (res == null)
-				{
-					return m_types[type];
+					res = new RecordType(type);
+					m_types[type] = res;
 				}
 
 				return res;
@@ -72,7 +68,7 @@ namespace Oblivion.SaveFile.Records
 			if (assembly == null)
 			{
 				// A null assembly means this library's own assembly.
-				assembly = System.Reflection.Assembly.GetExecutingAssembly();
+				assembly = Assembly.GetExecutingAssembly();
 			}
 
 			Type[]	types = assembly.GetTypes();
