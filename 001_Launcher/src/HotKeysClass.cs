@@ -71,10 +71,10 @@ namespace Launcher
                     XmlDocument doc = Functions.LoadDocument();
                     if (doc == null)
                         return null;
-                    XmlNode packagesRootNode = doc.DocumentElement.SelectSingleNode("HotKeys");
-                    if (packagesRootNode == null)
+                    XmlNode hotKeysNode = doc.DocumentElement.SelectSingleNode("HotKeys");
+                    if (hotKeysNode == null)
                         return null;
-                    XmlNodeList nodes = packagesRootNode.SelectNodes("HotKey");
+                    XmlNodeList nodes = hotKeysNode.SelectNodes("HotKey");
                     HotKeyStruct[] hks = new HotKeyStruct[nodes.Count];
 
 
@@ -112,16 +112,16 @@ namespace Launcher
                 {
                     XmlDocument doc = Functions.LoadDocument();
                     if (doc == null) return;
-                    XmlNode packagesRootNode = doc.DocumentElement.SelectSingleNode("HotKeys");
-                    if (packagesRootNode == null)
+                    XmlNode hotKeysNode = doc.DocumentElement.SelectSingleNode("HotKeys");
+                    if (hotKeysNode == null)
                     {
-                        packagesRootNode = doc.CreateElement("HotKeys");
-                        doc.DocumentElement.AppendChild(packagesRootNode);
+                        hotKeysNode = doc.CreateElement("HotKeys");
+                        doc.DocumentElement.AppendChild(hotKeysNode);
                     }
 
                     // RemoveAll drops the old children and the node's attributes, so the saved
                     // list is exactly value.
-                    packagesRootNode.RemoveAll();
+                    hotKeysNode.RemoveAll();
 
                     if (value == null)
                     {
@@ -132,7 +132,7 @@ namespace Launcher
                     for (int i = 0; i < value.Length; i++)
                     {
                         XmlElement node = doc.CreateElement("HotKey");
-                        packagesRootNode.AppendChild(node);
+                        hotKeysNode.AppendChild(node);
                         node.SetAttribute("Name", value[i].Name);
                         node.SetAttribute("RusName", value[i].RusName);
                         node.SetAttribute("ControlName", value[i].ControlName);
@@ -168,7 +168,7 @@ namespace Launcher
                 }
                 // Runs on every read and rebuilds the defaults each time. Once the defaults are
                 // merged, another pass adds nothing.
-                _HotKeys = SynhronizeHotKeys(_HotKeys);
+                _HotKeys = SynchronizeHotKeys(_HotKeys);
                 return _HotKeys;
             }
             set
@@ -183,7 +183,7 @@ namespace Launcher
         /// <summary>
         /// метод включает в себя все значения, существующие по умоланию (не включенные в файл настроек)
         /// </summary>
-        private static HotKeyStruct[] SynhronizeHotKeys(HotKeyStruct[] HK)
+        private static HotKeyStruct[] SynchronizeHotKeys(HotKeyStruct[] HK)
         {
             // A default counts as present when its Name and ControlName match, ignoring case and
             // surrounding spaces. Keys are not compared, so a stored rebinding wins. Stored
@@ -251,16 +251,15 @@ namespace Launcher
                     hk.Name = "DownPlugins";
                     hk.RusName = "Переместить плагины на уровень ниже";
                     hk.ControlName = controlName;
-                    // Each key value here is the bitwise OR of the listed Keys members and is
-                    // compared by that numeric value. Saving it through the setter writes whatever
-                    // name Enum.ToString gives for that value.
-                    hk.Keys = new KeyEventArgs(Keys.Back | Keys.Space | Keys.Control);
+                    // Each key value is compared by its numeric value. Saving it through the
+                    // setter writes the names Enum.ToString gives for it.
+                    hk.Keys = new KeyEventArgs(Keys.Down | Keys.Control);
                     lDefKeys.Add(hk);
 
                     hk = new HotKeyStruct();
                     hk.Name = "UpPlugins";
                     hk.RusName = "Переместить плагины на уровень выше";
-                    hk.Keys = new KeyEventArgs(Keys.RButton | Keys.MButton | Keys.Space | Keys.Control);
+                    hk.Keys = new KeyEventArgs(Keys.Up | Keys.Control);
                     hk.ControlName = controlName;
                     lDefKeys.Add(hk);
 
@@ -282,13 +281,13 @@ namespace Launcher
                     hk.Name = "RemoveSelectedPluginsFromGroups";
                     hk.RusName = "Исключить выделенные плагины из групп";
                     hk.ControlName = controlName;
-                    hk.Keys = new KeyEventArgs(Keys.LButton | Keys.MButton | Keys.Back | Keys.ShiftKey|Keys.Space|Keys.F17 | Keys.Control);
+                    hk.Keys = new KeyEventArgs(Keys.OemMinus | Keys.Control);
                     lDefKeys.Add(hk);
 
                     hk = new HotKeyStruct();
                     hk.Name = "ReplacePluginsInGroup";
                     hk.RusName = "Открыть окно выбора группы для перемещения выделенных плагинов";
-                    hk.Keys = new KeyEventArgs( Keys.LButton|Keys.RButton | Keys.Back | Keys.ShiftKey | Keys.Space | Keys.F17 | Keys.Control);
+                    hk.Keys = new KeyEventArgs(Keys.Oemplus | Keys.Control);
                     hk.ControlName = controlName;
                     lDefKeys.Add(hk);
 
