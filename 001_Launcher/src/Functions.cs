@@ -136,8 +136,6 @@ namespace Launcher
         {
             try
             {
-
-                string Path = Application.ExecutablePath + ".config";
                 XmlDocument Doc = LoadDocument();
                 if (Doc == null) return false;
 
@@ -192,8 +190,6 @@ namespace Launcher
         {
             try
             {
-
-                string Path = Application.ExecutablePath + ".config";
                 XmlDocument Doc = LoadDocument();
                 if (Doc == null) return;
 
@@ -242,8 +238,7 @@ namespace Launcher
                 {
                     try
                     {
-                        XmlNode Nod = NodeList[i];
-                        Result[i] = Nod.Name;
+                        Result[i] = NodeList[i].Name;
                     }
                     catch (Exception err)
                     {
@@ -426,8 +421,6 @@ namespace Launcher
             {
                 try
                 {
-
-                    string Path = Application.ExecutablePath + ".config";
                     XmlDocument Doc = LoadDocument();
                     if (Doc == null) return;
 
@@ -461,7 +454,6 @@ namespace Launcher
             {
                 try
                 {
-                    string Path = Application.ExecutablePath + ".config";
                     XmlDocument Doc = LoadDocument();
                     if (Doc == null) return null;
                     XmlNode Node = Doc.DocumentElement.SelectSingleNode("UserPrograms");
@@ -502,8 +494,6 @@ namespace Launcher
             {
                 try
                 {
-
-                    string Path = Application.ExecutablePath + ".config";
                     XmlDocument Doc = LoadDocument();
                     if (Doc == null) return;
 
@@ -539,7 +529,6 @@ namespace Launcher
             {
                 try
                 {
-                    string Path = Application.ExecutablePath + ".config";
                     XmlDocument Doc = LoadDocument();
                     if (Doc == null) return null;
                     XmlNode Node = Doc.DocumentElement.SelectSingleNode("ToolsPrograms");
@@ -599,8 +588,6 @@ namespace Launcher
             {
                 try
                 {
-
-                    string Path = Application.ExecutablePath + ".config";
                     XmlDocument Doc = LoadDocument();
                     if (Doc != null)
                     {
@@ -666,9 +653,7 @@ namespace Launcher
                     }
 
                     // Any parse failure lands in the catch and returns Skin.Font.
-                    Font NewFont = new System.Drawing.Font(Family, float.Parse(sSize), type);
-
-                    return NewFont;
+                    return new Font(Family, float.Parse(sSize), type);
                 }
                 catch (Exception err)
                 {
@@ -686,8 +671,6 @@ namespace Launcher
             {
                 try
                 {
-
-                    string Path = Application.ExecutablePath + ".config";
                     XmlDocument Doc = LoadDocument();
                     if (Doc != null)
                     {
@@ -745,9 +728,7 @@ namespace Launcher
                         else if (fst.IndexOf("underline") != -1) type |= FontStyle.Underline;
                     }
 
-                    Font NewFont = new System.Drawing.Font(Family, float.Parse(sSize), type);
-
-                    return NewFont;
+                    return new Font(Family, float.Parse(sSize), type);
                 }
                 catch (Exception err)
                 {
@@ -807,8 +788,6 @@ namespace Launcher
         {
             try
             {
-
-                string Path = Application.ExecutablePath + ".config";
                 XmlDocument Doc = LoadDocument();
                 if (Doc == null) return;
 
@@ -946,8 +925,6 @@ namespace Launcher
             {
                 try
                 {
-
-                    string Path = Application.ExecutablePath + ".config";
                     XmlDocument Doc = LoadDocument();
                     if (Doc != null)
                     {
@@ -1065,8 +1042,6 @@ namespace Launcher
             {
                 try
                 {
-
-                    string Path = Application.ExecutablePath + ".config";
                     XmlDocument Doc = LoadDocument();
                     if (Doc != null)
                     {
@@ -1130,8 +1105,6 @@ namespace Launcher
         {
             try
             {
-
-                string Path = Application.ExecutablePath + ".config";
                 XmlDocument Doc = LoadDocument();
                 if (Doc != null)
                 {
@@ -1164,8 +1137,6 @@ namespace Launcher
         {
             try
             {
-
-                string Path = Application.ExecutablePath + ".config";
                 XmlDocument Doc = LoadDocument();
                 if (Doc != null)
                 {
@@ -1266,8 +1237,6 @@ namespace Launcher
         {
             try
             {
-
-                string Path = Application.ExecutablePath + ".config";
                 XmlDocument Doc = LoadDocument();
                 if (Doc == null) return;
 
@@ -1318,8 +1287,6 @@ namespace Launcher
         {
             try
             {
-
-                string Path = Application.ExecutablePath + ".config";
                 XmlDocument Doc = LoadDocument();
                 if (Doc == null) return;
 
@@ -1372,8 +1339,6 @@ namespace Launcher
         {
             try
             {
-
-                string Path = Application.ExecutablePath + ".config";
                 XmlDocument Doc = LoadDocument();
                 if (Doc == null) return;
 
@@ -1441,8 +1406,6 @@ namespace Launcher
                 {
 
                     if (Main.Profile.Equals("")) return new FileFormat[0];
-
-                    string Path = Application.ExecutablePath + ".config";
                     XmlDocument Doc = LoadDocument();
                     if (Doc == null) return new FileFormat[0];
 
@@ -1483,11 +1446,11 @@ namespace Launcher
 
                         IsChecked = true;
                         if (Plugins[i].Attributes["Checked"] != null)
-                            IsChecked = Plugins[i].Attributes["Checked"].InnerText == "1" ? true : false;
+                            IsChecked = Plugins[i].Attributes["Checked"].InnerText == "1";
 
                         IsGroup = false;
                         if (Plugins[i].Attributes["IsGroup"] != null)
-                            IsGroup = Plugins[i].Attributes["IsGroup"].InnerText == "1" ? true : false;
+                            IsGroup = Plugins[i].Attributes["IsGroup"].InnerText == "1";
 
                         Result[i].FileName = Name;
                         Result[i].Checked = IsChecked;
@@ -1523,8 +1486,6 @@ namespace Launcher
                 {
 
                     if (Main.Profile.Equals("")) return;
-
-                    string Path = Application.ExecutablePath + ".config";
                     XmlDocument Doc = LoadDocument();
                     if (Doc == null) return;
 
@@ -1597,8 +1558,6 @@ namespace Launcher
                 {
 
                     if (Main.Profile.Equals("")) return null;
-
-                    string Path = Application.ExecutablePath + ".config";
                     XmlDocument Doc = LoadDocument();
                     if (Doc == null) return null;
 
@@ -1621,20 +1580,20 @@ namespace Launcher
                     XmlNode ArchivesNode = ChildNode.SelectSingleNode("Archives");
                     if (ArchivesNode == null) return null;
 
-                    XmlNodeList Plugins = ArchivesNode.SelectNodes("Archive");
-                    FileFormat[] Result = new FileFormat[Plugins.Count];
+                    XmlNodeList Archives = ArchivesNode.SelectNodes("Archive");
+                    FileFormat[] Result = new FileFormat[Archives.Count];
 
-                    for (int i = 0; i < Plugins.Count; i++)
+                    for (int i = 0; i < Archives.Count; i++)
                     {
 
                         string Name;
                         bool IsChecked;
 
-                        Name = Plugins[i].Attributes["Name"].InnerText;
+                        Name = Archives[i].Attributes["Name"].InnerText;
 
                         IsChecked = true;
-                        if (Plugins[i].Attributes["Checked"] != null)
-                            IsChecked = Plugins[i].Attributes["Checked"].InnerText == "1" ? true : false;
+                        if (Archives[i].Attributes["Checked"] != null)
+                            IsChecked = Archives[i].Attributes["Checked"].InnerText == "1";
 
                         Result[i].FileName = Name;
                         Result[i].Checked = IsChecked;
@@ -1656,8 +1615,6 @@ namespace Launcher
                 {
 
                     if (Main.Profile.Equals("")) return;
-
-                    string Path = Application.ExecutablePath + ".config";
                     XmlDocument Doc = LoadDocument();
                     if (Doc == null) return;
 
@@ -1820,13 +1777,11 @@ namespace Launcher
                 string[] IniStrings = File.ReadAllLines(FilePath);
                 if (IniStrings == null) return "";
 
-                string Result = "";
                 for (int i = 0; i < IniStrings.Length; i++)
                 {
                     if (IniStrings[i].ToLower().IndexOf(Parameter.ToLower()) > -1)
                     {
-                        Result = IniStrings[i].Split('=')[1].Trim();
-                        return Result;
+                        return IniStrings[i].Split('=')[1].Trim();
                     }
                 }
 
@@ -1850,13 +1805,11 @@ namespace Launcher
                 string[] IniStrings = File.ReadAllLines(OblivionOptions.OblivionIniPath);
                 if (IniStrings == null) return "";
 
-                string Result = "";
                 for (int i = 0; i < IniStrings.Length; i++)
                 {
                     if (IniStrings[i].ToLower().IndexOf(Parameter.ToLower()) > -1)
                     {
-                        Result = IniStrings[i].Split('=')[1].Trim();
-                        return Result;
+                        return IniStrings[i].Split('=')[1].Trim();
                     }
                 }
 
@@ -1877,14 +1830,12 @@ namespace Launcher
                 if (Parameter == "") return "";
 
                 string[] IniStrings = File.ReadAllLines(Path);
-                string Result = "";
 
                 for (int i = 0; i < IniStrings.Length; i++)
                 {
                     if (IniStrings[i].ToLower().IndexOf(Parameter.ToLower()) > -1)
                     {
-                        Result = IniStrings[i].Split('=')[1].Trim();
-                        return Result;
+                        return IniStrings[i].Split('=')[1].Trim();
                     }
                 }
 
@@ -1979,8 +1930,6 @@ namespace Launcher
             string[] Result = new string[0];
             try
             {
-
-                string Path = Application.ExecutablePath + ".config";
                 XmlDocument Doc = LoadDocument();
                 if (Doc == null) return Result;
 
@@ -2030,8 +1979,6 @@ namespace Launcher
             string[] Result = new string[0];
             try
             {
-
-                string Path = Application.ExecutablePath + ".config";
                 XmlDocument Doc = LoadDocument();
                 if (Doc == null) return Result;
 
@@ -2051,11 +1998,11 @@ namespace Launcher
 
                 if (ChildNode == null) return Result;
 
-                XmlNode PluginsNode = ChildNode.SelectSingleNode("Archives");
+                XmlNode ArchivesNode = ChildNode.SelectSingleNode("Archives");
 
-                if (PluginsNode != null)
+                if (ArchivesNode != null)
                 {
-                    XmlNodeList NodeList = PluginsNode.SelectNodes("Archive[not(@Checked='0')]");
+                    XmlNodeList NodeList = ArchivesNode.SelectNodes("Archive[not(@Checked='0')]");
 
                     Result = new string[NodeList.Count];
 
@@ -2327,16 +2274,12 @@ namespace Launcher
         /// </summary>
         public static string GetGroupInFormat(string GroupName)
         {
-            string Result = String.Format(Main.GroupFormat, GroupName);
-
-            return Result;
+            return String.Format(Main.GroupFormat, GroupName);
         }
 
         public static string GetGroupInFormat(string GroupName, string Format)
         {
-            string Result = String.Format(Format, GroupName);
-
-            return Result;
+            return String.Format(Format, GroupName);
         }
 
         public static string GetGroupOutFormat(string GroupName)
@@ -2350,32 +2293,30 @@ namespace Launcher
                 // Counts the "{0}" placeholders in GroupFormat. IndexOf returns -1 when none is
                 // left, so i1 becomes 0 and the loop ends; j is then one past the count, hence the
                 // decrement after the loop. Example: "[{0}]" gives j = 1 after the decrement.
-                for (bool flag = false; (i1 != 0) || !flag; flag = true)
+                do
                 {
                     i1 = Main.GroupFormat.IndexOf("{0}", i1);
                     i1++;
                     j++;
                 }
+                while (i1 != 0);
                 j--;
 
                 // Length of the fixed text around the placeholders. Example: format "[{0}]" has
                 // length 5, so 5 - 3*1 = 2 extra characters.
-                int PlusLenght = Main.GroupFormat.Length - 3 * j;
+                int PlusLength = Main.GroupFormat.Length - 3 * j;
 
                 // The decorated length minus the fixed text, split evenly across the placeholders,
                 // gives the name length. Example: "[Weapons]" has length 9 and the format "[{0}]"
                 // adds 2, so the name is 7 characters. If the format has no "{0}", j is 0 here,
                 // the division throws, and the catch returns "".
-                int NameLen = (int)Decimal.Round((GroupName.Length - PlusLenght) / j);
+                int NameLen = (GroupName.Length - PlusLength) / j;
 
                 // The name is taken to start where the first placeholder sits in the format. This
                 // assumes the format places all its fixed text before the first "{0}" the same way
                 // each time.
-                string ResultName = GroupName.Substring(Main.GroupFormat.IndexOf("{0}", 0),
+                return GroupName.Substring(Main.GroupFormat.IndexOf("{0}", 0),
                                        NameLen);
-
-
-                return ResultName;
             }
             catch (Exception err)
             {
@@ -2386,16 +2327,12 @@ namespace Launcher
 
         public static string GetPluginInGroupFormat(string PluginName)
         {
-            string Result = String.Format(Main.PluginInGroupFormat, PluginName);
-
-            return Result;
+            return String.Format(Main.PluginInGroupFormat, PluginName);
         }
 
         public static string GetPluginInGroupFormat(string PluginName, string Format)
         {
-            string Result = String.Format(Format, PluginName);
-
-            return Result;
+            return String.Format(Format, PluginName);
         }
 
         public static string GetPluginOutGroupFormat(string GroupPluginName)
@@ -2409,25 +2346,23 @@ namespace Launcher
 
                 // Same placeholder count as in GetGroupOutFormat, done over PluginInGroupFormat. j
                 // ends one past the count and is decremented after the loop.
-                for (bool flag = false; (i1 != 0) || !flag; flag = true)
+                do
                 {
                     i1 = Main.PluginInGroupFormat.IndexOf("{0}", i1);
                     i1++;
                     j++;
                 }
+                while (i1 != 0);
                 j--;
 
-                int PlusLenght = Main.PluginInGroupFormat.Length - 3 * j;
+                int PlusLength = Main.PluginInGroupFormat.Length - 3 * j;
 
                 // Example: format "  {0}" has fixed length 2, so "  Foo.esp" (length 9) gives a
                 // 7-character name that starts at index 2.
-                int NameLen = (int)Decimal.Round((GroupPluginName.Length - PlusLenght) / j);
+                int NameLen = (GroupPluginName.Length - PlusLength) / j;
 
-                string ResultName = GroupPluginName.Substring(Main.PluginInGroupFormat.IndexOf("{0}", 0),
+                return GroupPluginName.Substring(Main.PluginInGroupFormat.IndexOf("{0}", 0),
                                       NameLen);
-
-
-                return ResultName;
             }
             catch (Exception err)
             {
@@ -2598,7 +2533,7 @@ namespace Launcher
                 }
                 LastLoadedStep = -1;
 
-                int Act = 1;
+                int NewStep = 1;
 
                 // The folder is full. The oldest files are deleted and the newest SaveStepsCount
                 // are renamed to 1 to SaveStepsCount in order, then the new step takes slot
@@ -2615,16 +2550,16 @@ namespace Launcher
                         // Each file moves to a lower name, one already deleted or moved.
                         System.IO.File.Move(Files[Files.Length - Main.SaveStepsCount + i], Path + (i + 1).ToString() + ".config");
                     }
-                    Act = (Main.SaveStepsCount + 1);
+                    NewStep = Main.SaveStepsCount + 1;
                 }
                 else
                 {
-                    Act = (Files.Length + 1);
+                    NewStep = Files.Length + 1;
                 }
 
                 // StepPath is used only for the copy here. LoadDocument and SaveDocument read
                 // StepPath only while IsStepsActions is true.
-                Main.StepPath = Path + Act.ToString() + ".config";
+                Main.StepPath = Path + NewStep.ToString() + ".config";
 
                 if (File.Exists(Application.ExecutablePath + ".config"))
                     File.Copy(Application.ExecutablePath + ".config", Main.StepPath, true);
@@ -2664,7 +2599,7 @@ namespace Launcher
                     ToolStripMenuItem tsmi = new ToolStripMenuItem();
                     // Entries are inserted at index 0, so the nearest step ("1 step back") ends up
                     // at the top of the dropdown.
-                    tsmi.Text = (FilesCount - i).ToString() + " " + GetShagStringFromNumber(FilesCount - i) + " назад";
+                    tsmi.Text = (FilesCount - i).ToString() + " " + GetStepWordFromNumber(FilesCount - i) + " назад";
                     tsmi.Click += new EventHandler(tsmi_ClickUndo);
                     Main.MainForm.tssbtnUndo.DropDownItems.Insert(0, tsmi);
                 }
@@ -2681,7 +2616,7 @@ namespace Launcher
                 for (int i = cur + 1; i < FilesCount; i++)
                 {
                     ToolStripMenuItem tsmi = new ToolStripMenuItem();
-                    tsmi.Text = (i - cur).ToString() + " " + GetShagStringFromNumber(i - cur) + " вперед";
+                    tsmi.Text = (i - cur).ToString() + " " + GetStepWordFromNumber(i - cur) + " вперед";
                     tsmi.Click += new EventHandler(tsmi_ClickRedo);
                     Main.MainForm.tssbtnRedo.DropDownItems.Add(tsmi);
                 }
@@ -2698,8 +2633,7 @@ namespace Launcher
             try
             {
                 // The number before the first space of the menu text, for example "12 ..." is 12.
-                string d1 = ((ToolStripItem)sender).Text.Split(' ')[0];
-                int HowManySteps = int.Parse(d1);
+                int HowManySteps = int.Parse(((ToolStripItem)sender).Text.Split(' ')[0]);
                 // From the newest state, undo counts back from the newest step file, as UndoStep
                 // does.
                 if (LastLoadedStep == -1) LastLoadedStep = System.IO.Directory.GetFiles(System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\Steps\\", "*.config").Length - 1;
@@ -2718,8 +2652,7 @@ namespace Launcher
         {
             try
             {
-                string d1 = ((ToolStripItem)sender).Text.Split(' ')[0];
-                int HowManySteps = int.Parse(d1);
+                int HowManySteps = int.Parse(((ToolStripItem)sender).Text.Split(' ')[0]);
                 // From the oldest state, redo counts forward from index 0.
                 if (LastLoadedStep == -2) LastLoadedStep = 0;
                 // Moves the cursor HowManySteps - 1 forward, because RedoStep itself moves it one
@@ -2738,7 +2671,7 @@ namespace Launcher
         /// the paucal form, and everything else the plural. Teens such as 11 to 14 therefore get
         /// the singular or paucal form.
         /// </summary>
-        private static string GetShagStringFromNumber(int StepNumber)
+        private static string GetStepWordFromNumber(int StepNumber)
         {
             try
             {
