@@ -78,7 +78,7 @@ namespace Tests
                 Functions.XMLDifficulty = 70;
                 Session.ClickItem(Session.MainMenu(form), "сохранитьТекущиеНастройкиToolStripMenuItem");
                 Functions.XMLDifficulty = 90;
-                Session.ClickItem(Session.MainMenu(form), "посToolStripMenuItem");
+                Session.ClickItem(Session.MainMenu(form), "последниеСохраненныеToolStripMenuItem");
 
                 Assert.Equal(70, Functions.XMLDifficulty);
                 Assert.Equal(2, messages.Count);
@@ -137,7 +137,7 @@ namespace Tests
                         Session.Click(dialog, "btnOK");
                         return true;
                     };
-                    Session.ClickItem(Session.MainMenu(form), "zvToolStripMenuItem");
+                    Session.ClickItem(Session.MainMenu(form), "настройкиToolStripMenuItem");
                 };
 
                 // Six steps, then fewer kept: undo still walks back in time.

@@ -59,7 +59,7 @@ namespace Tests
                     Session.Click(dialog, "btnCancel");
                     return true;
                 };
-                Session.ClickItem(Session.MainMenu(form), "zvToolStripMenuItem");
+                Session.ClickItem(Session.MainMenu(form), "настройкиToolStripMenuItem");
 
                 Assert.Equal(Session.Game, Functions.XMLGetMainOptionsValue("GameDir"));
                 Assert.False(Functions.XMLCloseAtRun);

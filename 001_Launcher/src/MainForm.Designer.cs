@@ -39,7 +39,7 @@ namespace Launcher
             this.tsbtnFont = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.MainMenu = new System.Windows.Forms.MenuStrip();
-            this.zvToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.настройкиToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.настройкиПрофиляToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.сложностьToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiSaves = new System.Windows.Forms.ToolStripMenuItem();
@@ -48,7 +48,7 @@ namespace Launcher
             this.сервисToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.сохранитьТекущиеНастройкиToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.загрузитьНастToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.посToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.последниеСохраненныеToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.выбратьToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiView = new System.Windows.Forms.ToolStripMenuItem();
             this.скиныToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -267,7 +267,7 @@ namespace Launcher
             // 
             this.MainMenu.Font = new System.Drawing.Font("Monotype Corsiva", 11.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.MainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.zvToolStripMenuItem,
+            this.настройкиToolStripMenuItem,
             this.настройкиПрофиляToolStripMenuItem,
             this.сервисToolStripMenuItem,
             this.tsmiView,
@@ -280,13 +280,13 @@ namespace Launcher
             this.MainMenu.TabIndex = 22;
             this.MainMenu.Text = "menuStrip1";
             // 
-            // zvToolStripMenuItem
+            // настройкиToolStripMenuItem
             // 
-            this.zvToolStripMenuItem.MergeIndex = 0;
-            this.zvToolStripMenuItem.Name = "zvToolStripMenuItem";
-            this.zvToolStripMenuItem.Size = new System.Drawing.Size(84, 21);
-            this.zvToolStripMenuItem.Text = "Настройки";
-            this.zvToolStripMenuItem.Click += new System.EventHandler(this.zvToolStripMenuItem_Click);
+            this.настройкиToolStripMenuItem.MergeIndex = 0;
+            this.настройкиToolStripMenuItem.Name = "настройкиToolStripMenuItem";
+            this.настройкиToolStripMenuItem.Size = new System.Drawing.Size(84, 21);
+            this.настройкиToolStripMenuItem.Text = "Настройки";
+            this.настройкиToolStripMenuItem.Click += new System.EventHandler(this.настройкиToolStripMenuItem_Click);
             // 
             // настройкиПрофиляToolStripMenuItem
             // 
@@ -347,18 +347,18 @@ namespace Launcher
             // загрузитьНастToolStripMenuItem
             // 
             this.загрузитьНастToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.посToolStripMenuItem,
+            this.последниеСохраненныеToolStripMenuItem,
             this.выбратьToolStripMenuItem});
             this.загрузитьНастToolStripMenuItem.Name = "загрузитьНастToolStripMenuItem";
             this.загрузитьНастToolStripMenuItem.Size = new System.Drawing.Size(266, 22);
             this.загрузитьНастToolStripMenuItem.Text = "Загрузить настройки";
             // 
-            // посToolStripMenuItem
+            // последниеСохраненныеToolStripMenuItem
             // 
-            this.посToolStripMenuItem.Name = "посToolStripMenuItem";
-            this.посToolStripMenuItem.Size = new System.Drawing.Size(221, 22);
-            this.посToolStripMenuItem.Text = "Последние сохраненные";
-            this.посToolStripMenuItem.Click += new System.EventHandler(this.посToolStripMenuItem_Click);
+            this.последниеСохраненныеToolStripMenuItem.Name = "последниеСохраненныеToolStripMenuItem";
+            this.последниеСохраненныеToolStripMenuItem.Size = new System.Drawing.Size(221, 22);
+            this.последниеСохраненныеToolStripMenuItem.Text = "Последние сохраненные";
+            this.последниеСохраненныеToolStripMenuItem.Click += new System.EventHandler(this.последниеСохраненныеToolStripMenuItem_Click);
             // 
             // выбратьToolStripMenuItem
             // 
@@ -629,7 +629,7 @@ namespace Launcher
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Panel MainPanel;
         private System.Windows.Forms.MenuStrip MainMenu;
-        private System.Windows.Forms.ToolStripMenuItem zvToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem настройкиToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem программаToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem списокИзмененийToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem разноеToolStripMenuItem;
@@ -661,7 +661,7 @@ namespace Launcher
         private System.Windows.Forms.ToolStripMenuItem сервисToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem сохранитьТекущиеНастройкиToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem загрузитьНастToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem посToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem последниеСохраненныеToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem выбратьToolStripMenuItem;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.ContextMenuStrip cnxmnstrpToolBar;

@@ -310,7 +310,7 @@ namespace Launcher
         }
 
         #region Меню Главное Menu
-        private void zvToolStripMenuItem_Click(object sender, EventArgs e)
+        private void настройкиToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Settings();
         }
@@ -352,8 +352,8 @@ namespace Launcher
         private void разноеToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            OblivionIni MainOpt = new OblivionIni();
-            MainOpt.ShowDialog();
+            OblivionIni IniEditor = new OblivionIni();
+            IniEditor.ShowDialog();
         }
 
         private void оПрограммеToolStripMenuItem_Click(object sender, EventArgs e)
@@ -564,7 +564,7 @@ namespace Launcher
 
         #region Где разместить кнопку удаления профиля
 
-        private void UnCheckAllIncntxMenuStripImage()
+        private void UnCheckAllDeleteProfileDockItems()
         {
             tsmiBottom.Checked = false;
             tsmiLeft.Checked = false;
@@ -579,7 +579,7 @@ namespace Launcher
         private void SetDeleteProfileButtonDockStyle(DockStyle DS)
         {
             // All four items are cleared first, so exactly one stays checked for a side value.
-            UnCheckAllIncntxMenuStripImage();
+            UnCheckAllDeleteProfileDockItems();
 
             switch (DS)
             {
@@ -661,7 +661,7 @@ namespace Launcher
             FillLoadSettingsList();
         }
 
-        private void посToolStripMenuItem_Click(object sender, EventArgs e)
+        private void последниеСохраненныеToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Takes the last file by name, i.e. the newest snapshot. A missing folder or no files
             // does nothing.
@@ -785,11 +785,11 @@ namespace Launcher
         /// </summary>
         public static Icon ExtractAssociatedIcon(string filePath, int index)
         {
-            Type typeArchaic = typeof(System.Drawing.Icon);
+            Type iconType = typeof(Icon);
             Icon ResIcon = null;
             try
             {
-                ResIcon = (Icon)typeArchaic.InvokeMember("ExtractAssociatedIcon", BindingFlags.InvokeMethod | BindingFlags.NonPublic | BindingFlags.Static, null, null, new object[] { filePath, index });
+                ResIcon = (Icon)iconType.InvokeMember("ExtractAssociatedIcon", BindingFlags.InvokeMethod | BindingFlags.NonPublic | BindingFlags.Static, null, null, new object[] { filePath, index });
             }
             catch (Exception)
             {
@@ -858,9 +858,9 @@ namespace Launcher
                 }
                 AddToolBarButton(Program, IsCreating);
             }
-            catch (Exception exceprion)
+            catch (Exception exception)
             {
-                Log.Write("AddProgram error: " + exceprion.ToString());
+                Log.Write("AddProgram error: " + exception.ToString());
             }
         }
 
@@ -895,9 +895,9 @@ namespace Launcher
                     AddToolBarButton(ST[i], true);
                 m_IsCanSaveToolStripPrograms = true;
             }
-            catch (Exception exceptipn)
+            catch (Exception exception)
             {
-                Log.Write("LoadToolsPrograms error: " + exceptipn.Message);
+                Log.Write("LoadToolsPrograms error: " + exception.Message);
                 m_IsCanSaveToolStripPrograms = true;
             }
         }
@@ -950,7 +950,7 @@ namespace Launcher
                 ToolStripButton btn = null;
                 if (IsCreate)
                 {
-                    btn = (ToolStripButton)new ToolStripButton();
+                    btn = new ToolStripButton();
                 }
                 else
                 {
@@ -968,19 +968,15 @@ namespace Launcher
                         {
                             // The icon goes through an ImageList, so the button gets an Image
                             // rather than an Icon.
-                            ImageList test = new ImageList();
-                            test.Images.Add(icon);
-                            btn.Image = test.Images[0];
+                            ImageList icons = new ImageList();
+                            icons.Images.Add(icon);
+                            btn.Image = icons.Images[0];
                         }
                     }
                     else
                     {
-                        bool isDefined = false;
-                        if (!isDefined)
-                        {
-                            // Folders get the first image of imglstMain.
-                            btn.Image = imglstMain.Images[0];
-                        }
+                        // Folders get the first image of imglstMain.
+                        btn.Image = imglstMain.Images[0];
                     }
                 }
                 btn.Tag = Program;
