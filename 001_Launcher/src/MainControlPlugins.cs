@@ -24,7 +24,7 @@ namespace Launcher
         private System.Windows.Forms.ColumnHeader columnHeader3;
         private System.Windows.Forms.Panel panel6;
         private System.Windows.Forms.Button btnCutArchNames;
-        private System.Windows.Forms.Label lblArhiveLength;
+        private System.Windows.Forms.Label lblArchiveLength;
         private System.Windows.Forms.Panel pnlPlugins;
         private System.Windows.Forms.ListView chklstbxPlugins;
         private System.Windows.Forms.ColumnHeader columnHeader4;
@@ -56,10 +56,10 @@ namespace Launcher
         private System.Windows.Forms.ToolStripMenuItem вNotepadToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem всеToolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem чекнутыеToolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem oblivionModManagerCofnlictReportToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem oblivionModManagerConflictReportToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem всеToolStripMenuItem2;
         private System.Windows.Forms.ToolStripMenuItem чекнутыеToolStripMenuItem2;
-        private System.Windows.Forms.ToolStripMenuItem oblivionModManagerNewConflictDetectorToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem oblivionModManagerOldConflictDetectorToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem всеToolStripMenuItem3;
         private System.Windows.Forms.ToolStripMenuItem чекнутыеToolStripMenuItem3;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem4;
@@ -120,7 +120,7 @@ namespace Launcher
             this.panel6 = new System.Windows.Forms.Panel();
             this.chkbxDisableArchSettings = new System.Windows.Forms.CheckBox();
             this.btnCutArchNames = new System.Windows.Forms.Button();
-            this.lblArhiveLength = new System.Windows.Forms.Label();
+            this.lblArchiveLength = new System.Windows.Forms.Label();
             this.pnlPlugins = new System.Windows.Forms.Panel();
             this.chklstbxPlugins = new System.Windows.Forms.ListView();
             this.columnHeader4 = new System.Windows.Forms.ColumnHeader("(none)");
@@ -148,10 +148,10 @@ namespace Launcher
             this.всеToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.чекнутыеToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripSeparator();
-            this.oblivionModManagerCofnlictReportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.oblivionModManagerConflictReportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.всеToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.чекнутыеToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
-            this.oblivionModManagerNewConflictDetectorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.oblivionModManagerOldConflictDetectorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.всеToolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
             this.чекнутыеToolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
             this.panel8 = new System.Windows.Forms.Panel();
@@ -376,7 +376,7 @@ namespace Launcher
             this.panel6.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panel6.Controls.Add(this.chkbxDisableArchSettings);
             this.panel6.Controls.Add(this.btnCutArchNames);
-            this.panel6.Controls.Add(this.lblArhiveLength);
+            this.panel6.Controls.Add(this.lblArchiveLength);
             this.panel6.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel6.Location = new System.Drawing.Point(0, 523);
             this.panel6.Name = "panel6";
@@ -408,16 +408,16 @@ namespace Launcher
             this.btnCutArchNames.UseVisualStyleBackColor = true;
             this.btnCutArchNames.Click += new System.EventHandler(this.btnCutArchivesNames_Click);
             // 
-            // lblArhiveLength
+            // lblArchiveLength
             // 
-            this.lblArhiveLength.AutoSize = true;
-            this.lblArhiveLength.BackColor = System.Drawing.Color.Transparent;
-            this.lblArhiveLength.Font = new System.Drawing.Font("Monotype Corsiva", 11.25F, System.Drawing.FontStyle.Italic);
-            this.lblArhiveLength.Location = new System.Drawing.Point(3, 3);
-            this.lblArhiveLength.Name = "lblArhiveLength";
-            this.lblArhiveLength.Size = new System.Drawing.Size(93, 17);
-            this.lblArhiveLength.TabIndex = 0;
-            this.lblArhiveLength.Text = "Длина строки:";
+            this.lblArchiveLength.AutoSize = true;
+            this.lblArchiveLength.BackColor = System.Drawing.Color.Transparent;
+            this.lblArchiveLength.Font = new System.Drawing.Font("Monotype Corsiva", 11.25F, System.Drawing.FontStyle.Italic);
+            this.lblArchiveLength.Location = new System.Drawing.Point(3, 3);
+            this.lblArchiveLength.Name = "lblArchiveLength";
+            this.lblArchiveLength.Size = new System.Drawing.Size(93, 17);
+            this.lblArchiveLength.TabIndex = 0;
+            this.lblArchiveLength.Text = "Длина строки:";
             // 
             // pnlPlugins
             // 
@@ -489,8 +489,8 @@ namespace Launcher
             this.tsmiMainProfile,
             this.списокПлагиновВNotepadToolStripMenuItem,
             this.toolStripMenuItem4,
-            this.oblivionModManagerCofnlictReportToolStripMenuItem,
-            this.oblivionModManagerNewConflictDetectorToolStripMenuItem});
+            this.oblivionModManagerConflictReportToolStripMenuItem,
+            this.oblivionModManagerOldConflictDetectorToolStripMenuItem});
             this.contextMenuStripPlugins.Name = "contextMenuStrip1";
             this.contextMenuStripPlugins.Size = new System.Drawing.Size(398, 286);
             // 
@@ -662,14 +662,14 @@ namespace Launcher
             this.toolStripMenuItem4.Name = "toolStripMenuItem4";
             this.toolStripMenuItem4.Size = new System.Drawing.Size(394, 6);
             // 
-            // oblivionModManagerCofnlictReportToolStripMenuItem
+            // oblivionModManagerConflictReportToolStripMenuItem
             // 
-            this.oblivionModManagerCofnlictReportToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.oblivionModManagerConflictReportToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.всеToolStripMenuItem2,
             this.чекнутыеToolStripMenuItem2});
-            this.oblivionModManagerCofnlictReportToolStripMenuItem.Name = "oblivionModManagerCofnlictReportToolStripMenuItem";
-            this.oblivionModManagerCofnlictReportToolStripMenuItem.Size = new System.Drawing.Size(397, 22);
-            this.oblivionModManagerCofnlictReportToolStripMenuItem.Text = "Oblivion Mod Manager New Conflict Detector";
+            this.oblivionModManagerConflictReportToolStripMenuItem.Name = "oblivionModManagerConflictReportToolStripMenuItem";
+            this.oblivionModManagerConflictReportToolStripMenuItem.Size = new System.Drawing.Size(397, 22);
+            this.oblivionModManagerConflictReportToolStripMenuItem.Text = "Oblivion Mod Manager New Conflict Detector";
             // 
             // всеToolStripMenuItem2
             // 
@@ -685,14 +685,14 @@ namespace Launcher
             this.чекнутыеToolStripMenuItem2.Text = "Чекнутые";
             this.чекнутыеToolStripMenuItem2.Click += new System.EventHandler(this.чекнутыеToolStripMenuItem2_Click);
             // 
-            // oblivionModManagerNewConflictDetectorToolStripMenuItem
+            // oblivionModManagerOldConflictDetectorToolStripMenuItem
             // 
-            this.oblivionModManagerNewConflictDetectorToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.oblivionModManagerOldConflictDetectorToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.всеToolStripMenuItem3,
             this.чекнутыеToolStripMenuItem3});
-            this.oblivionModManagerNewConflictDetectorToolStripMenuItem.Name = "oblivionModManagerNewConflictDetectorToolStripMenuItem";
-            this.oblivionModManagerNewConflictDetectorToolStripMenuItem.Size = new System.Drawing.Size(397, 22);
-            this.oblivionModManagerNewConflictDetectorToolStripMenuItem.Text = "Oblivion Mod Manager Old Conflict Detector";
+            this.oblivionModManagerOldConflictDetectorToolStripMenuItem.Name = "oblivionModManagerOldConflictDetectorToolStripMenuItem";
+            this.oblivionModManagerOldConflictDetectorToolStripMenuItem.Size = new System.Drawing.Size(397, 22);
+            this.oblivionModManagerOldConflictDetectorToolStripMenuItem.Text = "Oblivion Mod Manager Old Conflict Detector";
             // 
             // всеToolStripMenuItem3
             // 
@@ -1282,12 +1282,12 @@ namespace Launcher
                         // group it belongs to is saved separately in GroupName, taken from its
                         // Tag.
                         Files[i].FileName = Functions.GetPluginOutGroupFormat(chklstbxPlugins.Items[i]);
-                        bool Tag = (chklstbxPlugins.Items[i].Tag != null);
+                        bool InGroup = (chklstbxPlugins.Items[i].Tag != null);
                         Files[i].Checked = chklstbxPlugins.Items[i].Checked;
                         string GroupName = "";
-                        if (Tag)
+                        if (InGroup)
                             GroupName = Functions.GetGroupOutFormat(chklstbxPlugins.Items[i].Tag.ToString());
-                        Files[i].GroupName = GroupName; ;
+                        Files[i].GroupName = GroupName;
                         Files[i].IsGroup = false;
                     }
                 }
@@ -1552,7 +1552,7 @@ namespace Launcher
             try
             {
                 bCanSave = false;
-                Functions.FileFormat[] Groups = Functions.XMLPluginGroups; ;
+                Functions.FileFormat[] Groups = Functions.XMLPluginGroups;
 
                 for (int i = 0; i < Groups.Length; i++)
                 {
@@ -1761,8 +1761,7 @@ namespace Launcher
         {
             try
             {
-                string[] items = (string[])Group.Tag;
-                return items;
+                return (string[])Group.Tag;
             }
             catch (Exception ex)
             {
@@ -1982,7 +1981,7 @@ namespace Launcher
             InvertingSelected();
         }
 
-        private void CkeckPlugins(bool IsChecked, bool IsOnlySelected)
+        private void CheckPlugins(bool IsChecked, bool IsOnlySelected)
         {
             try
             {
@@ -2053,7 +2052,7 @@ namespace Launcher
             try
             {
                 #region
-                switch ((byte)ReplaceType)
+                switch (ReplaceType)
                 {
                     case 0:
                     #region Вначале списка
@@ -2238,8 +2237,7 @@ namespace Launcher
                     int count = GroupItems(LW.Items[NewIndex]).Length;
                     for (int i = 0; i < count; i++)
                     {
-                        if (i == 0) ListViewMove(LW, OldIndex, NewIndex);
-                        else ListViewMove(LW, OldIndex, NewIndex);
+                        ListViewMove(LW, OldIndex, NewIndex);
                     }
                 }
             }
@@ -2499,7 +2497,6 @@ namespace Launcher
             try
             {
                 System.Collections.Generic.List<string> s = new System.Collections.Generic.List<string>();
-                s = new System.Collections.Generic.List<string>();
                 for (int i = 0; i < chklstbxPlugins.SelectedItems.Count; i++)
                     s.Add(chklstbxPlugins.SelectedItems[i].Text);
                 if (IsDragDrop)
@@ -2552,7 +2549,6 @@ namespace Launcher
             try
             {
                 chklstbxPlugins.BeginUpdate();
-                ListView lvMoves = new ListView();
                 int MovesCount = 0;
                 System.Collections.Generic.List<string> l = new System.Collections.Generic.List<string>();
                 for (int i = 0; i < this.chklstbxPlugins.Items.Count; i++)
@@ -2664,22 +2660,22 @@ namespace Launcher
         /// </summary>
         public int GetArchivesLength()
         {
-            int AllLenght = 0;
+            int AllLength = 0;
             try
             {
                 for (int i = 0; i < chklstbxArchives.Items.Count; i++)
                 {
                     if (chklstbxArchives.Items[i].Checked == false) continue;
-                    AllLenght += chklstbxArchives.Items[i].Text.Length + 1;
+                    AllLength += chklstbxArchives.Items[i].Text.Length + 1;
                 }
-                if (AllLenght > 0)
-                    AllLenght--;
-                return AllLenght;
+                if (AllLength > 0)
+                    AllLength--;
+                return AllLength;
             }
             catch (Exception ex)
             {
                 Log.Write("GetArchivesLength error: " + ex.Message);
-                return AllLenght;
+                return AllLength;
             }
         }
         /// <summary>
@@ -2690,8 +2686,7 @@ namespace Launcher
         {
             if (!chklstbxArchives.Focused) return;
             if (bCanSave) SaveArchives();
-            int l = GetArchivesLength();
-            lblArhiveLength.Text = "Длина строки: " + l;
+            lblArchiveLength.Text = "Длина строки: " + GetArchivesLength();
         }
 
         private void UncheckArchives()
@@ -2786,8 +2781,8 @@ namespace Launcher
                     }
 
                     //3. часть - укорачиваем имена файлов обрезая сзади
-                    int AllLenght = GetArchivesLength();
-                    if (AllLenght < 255)
+                    int AllLength = GetArchivesLength();
+                    if (AllLength < 255)
                     {
                         MessageBox.Show(this, "Имена архивов укорочены и не превышают 255 символов");
                         return;
@@ -2796,7 +2791,7 @@ namespace Launcher
 
                     // The loop ends once the length drops below 255, or once a full pass renames
                     // no file.
-                    while (AllLenght > 254 && FilesNotChanged == false)
+                    while (AllLength > 254 && FilesNotChanged == false)
                     {
                         FilesNotChanged = true;
                         //Откорачиваем имена
@@ -2824,7 +2819,7 @@ namespace Launcher
                                 FilesNotChanged = false; //Если файлы не перемещены, то это плохо
                             }
                         }
-                        AllLenght = GetArchivesLength();
+                        AllLength = GetArchivesLength();
                     }
                     MessageBox.Show(this, "Имена архивов укорочены.");
                 }
@@ -2862,13 +2857,13 @@ namespace Launcher
             }
         }
 
-        private void RefreshArhives()
+        private void RefreshArchives()
         {
             bCanSave = false;
             LoadArchives();
             bCanSave = true;
         }
-        private void CkeckArchives(bool IsChecked, bool IsOnlySelected)
+        private void CheckArchives(bool IsChecked, bool IsOnlySelected)
         {
             try
             {
@@ -2890,7 +2885,7 @@ namespace Launcher
 
         private void обновитьСписокF5ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            RefreshArhives();
+            RefreshArchives();
         }
 
         private void chklstbxArchives_KeyDown(object sender, KeyEventArgs e)
@@ -2898,11 +2893,11 @@ namespace Launcher
             // F5, as the menu shows it, with or without Ctrl.
             if (e.KeyCode == Keys.F5)
             {
-                RefreshArhives();
+                RefreshArchives();
             }
             if (e.Control && e.KeyCode == Keys.A)
             {
-                CkeckArchives( true,false);
+                CheckArchives( true,false);
             }
         }
 
@@ -2986,7 +2981,7 @@ namespace Launcher
                     RefreshPlugins();
                     break;
                 case "ckeckplugins":
-                    CkeckPlugins(true, false);
+                    CheckPlugins(true, false);
                     break;
                 case "removeselectedpluginsfromgroups":
                     RemoveSelectedPluginsFromGroups();
@@ -3008,7 +3003,6 @@ namespace Launcher
         {
             try
             {
-                int cc = chklstbxPlugins.Items.Count;
                 for (int i = chklstbxPlugins.Items.Count - 1; i >= 0; i--)
                 {
                     if (IsItemIsGroup(this.chklstbxPlugins.Items[i])) continue;
@@ -3146,42 +3140,42 @@ namespace Launcher
 
         private void всеCtrlAToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            CkeckPlugins(true, false);
+            CheckPlugins(true, false);
         }
 
         private void всеToolStripMenuItem4_Click(object sender, EventArgs e)
         {
-            CkeckPlugins(false, false);
+            CheckPlugins(false, false);
         }
 
         private void всеCtrlAToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            CkeckArchives( true, false);
+            CheckArchives( true, false);
         }
 
         private void выбранныеToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            CkeckArchives( true, true);
+            CheckArchives( true, true);
         }
 
         private void выделенныеToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            CkeckPlugins(true, true);
+            CheckPlugins(true, true);
         }
 
         private void выделенныеToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            CkeckPlugins(false, true);
+            CheckPlugins(false, true);
         }
 
         private void всеToolStripMenuItem5_Click(object sender, EventArgs e)
         {
-            CkeckArchives(false, false);
+            CheckArchives(false, false);
         }
 
         private void выбранныеToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            CkeckArchives(false, true);
+            CheckArchives(false, true);
         }
 
         private void всеToolStripMenuItem6_Click(object sender, EventArgs e)
