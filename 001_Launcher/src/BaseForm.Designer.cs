@@ -14,7 +14,7 @@ namespace Launcher
             if (disposing)
             {
                 foreach (System.Windows.Forms.Panel panel in new System.Windows.Forms.Panel[] { BFLeftTopPanel, BFTopPanel, BFRightTopPanel,
-                    BFRIghtCenterPanel, BFRightBottomPanel, BFBottomPanel, BFLeftBottomPanel, BFLeftCenterPanel, BFMainPanel })
+                    BFRightCenterPanel, BFRightBottomPanel, BFBottomPanel, BFLeftBottomPanel, BFLeftCenterPanel, BFMainPanel })
                     if (panel.BackgroundImage != null) panel.BackgroundImage.Dispose();
             }
             base.Dispose(disposing);
@@ -28,7 +28,7 @@ namespace Launcher
             this.BFLeftBottomPanel = new System.Windows.Forms.Panel();
             this.BFLeftTopPanel = new System.Windows.Forms.Panel();
             this.BFRightPanel = new System.Windows.Forms.Panel();
-            this.BFRIghtCenterPanel = new System.Windows.Forms.Panel();
+            this.BFRightCenterPanel = new System.Windows.Forms.Panel();
             this.BFRightBottomPanel = new System.Windows.Forms.Panel();
             this.BFRightTopPanel = new System.Windows.Forms.Panel();
             this.BFBottomPanel = new System.Windows.Forms.Panel();
@@ -82,7 +82,7 @@ namespace Launcher
             // 
             // BFRightPanel
             // 
-            this.BFRightPanel.Controls.Add(this.BFRIghtCenterPanel);
+            this.BFRightPanel.Controls.Add(this.BFRightCenterPanel);
             this.BFRightPanel.Controls.Add(this.BFRightBottomPanel);
             this.BFRightPanel.Controls.Add(this.BFRightTopPanel);
             this.BFRightPanel.Dock = System.Windows.Forms.DockStyle.Right;
@@ -91,15 +91,15 @@ namespace Launcher
             this.BFRightPanel.Size = new System.Drawing.Size(25, 243);
             this.BFRightPanel.TabIndex = 24;
             // 
-            // BFRIghtCenterPanel
+            // BFRightCenterPanel
             // 
-            this.BFRIghtCenterPanel.BackgroundImage = global::Launcher.Properties.Resources.Oblivion_launcher_right;
-            this.BFRIghtCenterPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.BFRIghtCenterPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.BFRIghtCenterPanel.Location = new System.Drawing.Point(0, 25);
-            this.BFRIghtCenterPanel.Name = "BFRIghtCenterPanel";
-            this.BFRIghtCenterPanel.Size = new System.Drawing.Size(25, 193);
-            this.BFRIghtCenterPanel.TabIndex = 2;
+            this.BFRightCenterPanel.BackgroundImage = global::Launcher.Properties.Resources.Oblivion_launcher_right;
+            this.BFRightCenterPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.BFRightCenterPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.BFRightCenterPanel.Location = new System.Drawing.Point(0, 25);
+            this.BFRightCenterPanel.Name = "BFRightCenterPanel";
+            this.BFRightCenterPanel.Size = new System.Drawing.Size(25, 193);
+            this.BFRightCenterPanel.TabIndex = 2;
             // 
             // BFRightBottomPanel
             // 
@@ -175,7 +175,7 @@ namespace Launcher
         private System.Windows.Forms.Panel BFLeftTopPanel;
         private System.Windows.Forms.Panel BFTopPanel;
         private System.Windows.Forms.Panel BFRightPanel;
-        private System.Windows.Forms.Panel BFRIghtCenterPanel;
+        private System.Windows.Forms.Panel BFRightCenterPanel;
         private System.Windows.Forms.Panel BFRightBottomPanel;
         private System.Windows.Forms.Panel BFRightTopPanel;
         private System.Windows.Forms.Panel BFBottomPanel;

@@ -21,7 +21,7 @@ namespace Launcher
             BFLeftTopPanel.BackgroundImage = null;
             BFTopPanel.BackgroundImage = null;
             BFRightTopPanel.BackgroundImage = null;
-            BFRIghtCenterPanel.BackgroundImage = null;
+            BFRightCenterPanel.BackgroundImage = null;
             BFRightBottomPanel.BackgroundImage = null;
             BFBottomPanel.BackgroundImage = null;
             BFLeftBottomPanel.BackgroundImage = null;
@@ -76,7 +76,7 @@ namespace Launcher
                 {
                     return;
                 }
-                BFRIghtCenterPanel.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(skinpath + "\\" + filenames[3] + ".bmp")));
+                BFRightCenterPanel.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(skinpath + "\\" + filenames[3] + ".bmp")));
                 if (!File.Exists(skinpath + "\\" + filenames[4] + ".bmp"))
                 {
                     return;

@@ -840,8 +840,6 @@ namespace Launcher
 
             string dataPath = OblivionOptions.DataPath;
 
-            c.StartPosition = FormStartPosition.CenterParent;
-
             string[] plugins = new string[lstbxPlugins.Items.Count];
             for (int i = 0; i < lstbxPlugins.Items.Count; i++)
             {

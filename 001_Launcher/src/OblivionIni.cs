@@ -30,7 +30,7 @@ namespace Launcher
         private System.Windows.Forms.TextBox txsbxSearch;
         private System.Windows.Forms.Label label1;
         /// <summary>
-        /// Stays false while NodeChanched fills the value box, so that text change does not rewrite
+        /// Stays false while NodeChanged fills the value box, so that text change does not rewrite
         /// the selected node.
         /// </summary>
         private bool bTxtChange;
@@ -383,7 +383,7 @@ namespace Launcher
         /// Only child (entry) nodes are editable; with no selection or with a section selected, the
         /// value box stays read-only and empty.
         /// </summary>
-        private void NodeChanched()
+        private void NodeChanged()
         {
             try
             {
@@ -425,7 +425,7 @@ namespace Launcher
 
         private void treeViewIni_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            NodeChanched();
+            NodeChanged();
         }
 
         /// <summary>

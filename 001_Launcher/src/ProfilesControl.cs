@@ -125,7 +125,7 @@ namespace Launcher
 			if (cmbbxProfiles.SelectedIndex == 0)
 			{
 				NewUser();
-				return; ;
+				return;
 			}
 
 

@@ -94,11 +94,11 @@ namespace Launcher
 					return;
 				}
 
-                bool bArchives = Functions.XMLGetProfileValue(Main.Profile, "DisableArchivesSettings").Equals("1");
-                bool bPlugins = Functions.XMLGetProfileValue(Main.Profile, "DisablePluginsSettings").Equals("1");
+                bool bDisableArchives = Functions.XMLGetProfileValue(Main.Profile, "DisableArchivesSettings").Equals("1");
+                bool bDisablePlugins = Functions.XMLGetProfileValue(Main.Profile, "DisablePluginsSettings").Equals("1");
 				
 				// проверим длину архивов
-                if (!bArchives && GetArchivesLength() > 255)
+                if (!bDisableArchives && GetArchivesLength() > 255)
 				{
 					MessageBox.Show( this, "Длина архивов превышает 255 символов!" );
 					return;
@@ -112,21 +112,21 @@ namespace Launcher
 				}		
 				
 				// записать список архивов
-				if( !bArchives && !SetIniArchives() )
+				if( !bDisableArchives && !SetIniArchives() )
 				{
                     MessageBox.Show("Ошибка записи списка архивов в Oblivion.ini");
 					return;
 				}
 				
 				// записать последовательность загрузки плагинов
-                if (!bPlugins && !Functions.UpdateFilesDates())
+                if (!bDisablePlugins && !Functions.UpdateFilesDates())
 				{
 					MessageBox.Show( "Ошибка установки порядка загрузки плагинов" );
 					return;
 				}
 				
 				// записать плагины
-                if (!bPlugins && !Functions.SavePluginsFile())
+                if (!bDisablePlugins && !Functions.SavePluginsFile())
 				{
                     MessageBox.Show("Ошибка записи списка плагинов в Oblivion.ini");
 					return;
